@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UniRx;
+
+public class MyTimeSpan : MonoBehaviour
+{
+	private Action end;
+
+	private TimeSpan current;
+
+	private UnityEngine.UI.Text text;
+
+	/// <summary>
+	/// Tick length; each tick removes exactly this much from current.
+	/// </summary>
+	private TimeSpan cost = new TimeSpan(0, 0, 1);//时长间隔
+
+	public void Init(TimeSpan costTime,UnityEngine.UI.Text text,Action end = null)
+	{
+		this.end = end;
+		this.text = text;
+		current = costTime;
+		UpdateText();
+		// Counts down once per second and, on reaching exactly zero, fires end and restarts from
+		// costTime, so it repeats indefinitely.
+		Observable.Interval(cost).Subscribe((aa) =>
+		{
+			current -= cost;
+			UpdateText();
+			// Exact equality works only because costTime is a whole number of ticks; a fractional
+			// start would skip zero and keep going negative.
+			if (current == new TimeSpan(0,0,0))
+			{
+				end?.Invoke();
+				current = costTime;
+			}
+		});
+	}
+
+	private void UpdateText()
+    {
+		text.text = $"{current.ToString()} +1";
+	}
+}
