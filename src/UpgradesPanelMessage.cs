@@ -72,11 +72,11 @@ public class AssistantWeaponFirePowerMessage
     public long PanelValue;
     public double ParticularValue;
     public long Demage;
-    public AssistantWeaponFirePowerMessage(long costMoney, long panelValue, long demage, double particularValue = 1)
+    public AssistantWeaponFirePowerMessage(long costMoney, long panelValue, long demage, double BattlePower = 1)
     {
         CostMoney = costMoney;
         PanelValue = panelValue;
-        ParticularValue = particularValue;
+        ParticularValue = BattlePower;
         Demage = demage;
     }
 }

@@ -2,6 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 using valneza.com;
 using UniRx;
+using Component = UnityEngine.Component;
 
 public class WeaponsManager : MonoBehaviour
 {

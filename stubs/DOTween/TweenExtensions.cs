@@ -1,0 +1,178 @@
+// Stand-in for DOTween's TweenSettingsExtensions and TweenExtensions (DG.Tweening): the settings
+// chained on a new tween (ease, callbacks, auto-kill) and the controls used on a live one.
+namespace DG.Tweening
+{
+    public static class TweenSettingsExtensions
+    {
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            if (t.active)
+            {
+                t.easeType = ease;
+            }
+            return t;
+        }
+
+        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween
+        {
+            if (t.active)
+            {
+                t.autoKill = autoKillOnCompletion;
+            }
+            return t;
+        }
+
+        // Each On* call replaces the callback set before.
+        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
+        {
+            if (t.active)
+            {
+                t.onComplete = action;
+            }
+            return t;
+        }
+
+        public static T OnRewind<T>(this T t, TweenCallback action) where T : Tween
+        {
+            if (t.active)
+            {
+                t.onRewind = action;
+            }
+            return t;
+        }
+
+        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
+        {
+            if (t.active)
+            {
+                t.onKill = action;
+            }
+            return t;
+        }
+    }
+
+    public static class TweenExtensions
+    {
+        // Plays only when there is somewhere to go: forwards if not complete, backwards if not at
+        // the start.
+        public static T Play<T>(this T t) where T : Tween
+        {
+            if (t.active && !t.isPlaying && ((!t.isBackwards && !t.isComplete) || (t.isBackwards && t.elapsed > 0)))
+            {
+                t.isPlaying = true;
+            }
+            return t;
+        }
+
+        public static T Pause<T>(this T t) where T : Tween
+        {
+            if (t.active)
+            {
+                t.isPlaying = false;
+            }
+            return t;
+        }
+
+        public static void PlayForward(this Tween t)
+        {
+            if (!t.active)
+            {
+                return;
+            }
+            t.isBackwards = false;
+            t.Play();
+        }
+
+        public static void PlayBackwards(this Tween t)
+        {
+            if (!t.active)
+            {
+                return;
+            }
+            t.isBackwards = true;
+            t.Play();
+        }
+
+        // Back to the start values and playing forwards again.
+        public static void Restart(this Tween t)
+        {
+            if (!t.active)
+            {
+                return;
+            }
+            t.EnsureStarted();
+            t.elapsed = 0;
+            t.isComplete = false;
+            t.isBackwards = false;
+            t.Render();
+            t.isPlaying = true;
+        }
+
+        // Back to the start values, paused; OnRewind runs if the tween had moved.
+        public static void Rewind(this Tween t)
+        {
+            if (!t.active)
+            {
+                return;
+            }
+            bool moved = t.elapsed > 0 || t.isComplete;
+            t.isPlaying = false;
+            t.isBackwards = false;
+            if (!t.started)
+            {
+                return;
+            }
+            t.elapsed = 0;
+            t.isComplete = false;
+            t.Render();
+            if (moved)
+            {
+                t.onRewind?.Invoke();
+            }
+        }
+
+        // Jumps to the end values and runs OnComplete (and the auto-kill).
+        public static void Complete(this Tween t)
+        {
+            if (!t.active || t.isComplete)
+            {
+                return;
+            }
+            t.isBackwards = false;
+            t.GoToEnd();
+        }
+
+        // Stops the tween for good; with complete it first jumps to the end and runs OnComplete.
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            if (!t.active)
+            {
+                return;
+            }
+            if (complete && !t.isComplete)
+            {
+                t.autoKill = false;
+                t.GoToEnd();
+            }
+            if (t.active)
+            {
+                t.Die();
+            }
+        }
+
+        public static bool IsActive(this Tween t)
+        {
+            return t.active;
+        }
+
+        public static bool IsPlaying(this Tween t)
+        {
+            return t.active && t.isPlaying;
+        }
+
+        public static bool IsComplete(this Tween t)
+        {
+            return t.active && t.isComplete;
+        }
+    }
+}

@@ -1,0 +1,212 @@
+// Stand-in for QFramework QMsg events (QMsg, OnEvent, IManager, QMonoBehaviour, QMgrBehaviour): one
+// global table id -> receivers, so a message sent by any behaviour reaches every ProcessMsg registered for its id.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace QFramework
+{
+    public delegate void OnEvent(int key, params object[] param);
+
+    public class QMsg
+    {
+        public int EventID { get; set; }
+
+        public QMsg()
+        {
+        }
+
+        public QMsg(int eventId)
+        {
+            EventID = eventId;
+        }
+    }
+
+    public interface IManager
+    {
+        void Init();
+        void RegisterEvent<T>(T msgId, OnEvent process) where T : IConvertible;
+        void UnRegistEvent<T>(T msgEvent, OnEvent process) where T : IConvertible;
+        void SendEvent<T>(T eventId) where T : IConvertible;
+        void SendMsg(QMsg msg);
+    }
+
+    /// <summary>
+    /// The one table behind every manager: event id -> (owner, callback) in registration order.
+    /// </summary>
+    internal static class QMsgCenter
+    {
+        private class Entry
+        {
+            public object Owner;
+            public OnEvent Callback;
+        }
+
+        private static readonly Dictionary<int, List<Entry>> mTable = new Dictionary<int, List<Entry>>();
+
+        static QMsgCenter()
+        {
+            EngineHost.OnReset += () => mTable.Clear();
+        }
+
+        public static void Register(int eventId, object owner, OnEvent callback)
+        {
+            if (!mTable.TryGetValue(eventId, out List<Entry> entries))
+            {
+                entries = new List<Entry>();
+                mTable[eventId] = entries;
+            }
+            if (entries.Exists(e => e.Owner == owner && e.Callback == callback))
+            {
+                return;
+            }
+            entries.Add(new Entry { Owner = owner, Callback = callback });
+        }
+
+        /// <summary>
+        /// Removes the owner's callback for the id; with no callback, every callback of the owner.
+        /// </summary>
+        public static void UnRegister(int eventId, object owner, OnEvent callback)
+        {
+            if (mTable.TryGetValue(eventId, out List<Entry> entries))
+            {
+                entries.RemoveAll(e => e.Owner == owner && (callback == null || e.Callback == callback));
+            }
+        }
+
+        public static void Send(int eventId, QMsg msg)
+        {
+            if (!mTable.TryGetValue(eventId, out List<Entry> entries))
+            {
+                return;
+            }
+            foreach (Entry entry in entries.ToArray())
+            {
+                if (!entries.Contains(entry))
+                {
+                    continue;
+                }
+                if (entry.Owner is UnityEngine.Object unityObject && unityObject == null)
+                {
+                    entries.Remove(entry);
+                    continue;
+                }
+                entry.Callback(eventId, new object[] { msg });
+            }
+        }
+    }
+
+    public abstract class QMonoBehaviour : MonoBehaviour
+    {
+        /// <summary>
+        /// While true, messages reach ProcessMsg only when the object is active in the hierarchy.
+        /// </summary>
+        protected bool mReceiveMsgOnlyObjActive = true;
+
+        private readonly List<int> mCachedEventIds = new List<int>();
+
+        public abstract IManager Manager { get; }
+
+        /// <summary>
+        /// Entry point of a message: the first argument, when it is a QMsg, goes to ProcessMsg.
+        /// </summary>
+        public void Process(int eventId, params object[] msgs)
+        {
+            if (mReceiveMsgOnlyObjActive && !gameObject.activeInHierarchy)
+            {
+                return;
+            }
+            QMsg msg = msgs != null && msgs.Length > 0 ? msgs[0] as QMsg : null;
+            ProcessMsg(eventId, msg);
+        }
+
+        protected virtual void ProcessMsg(int eventId, QMsg msg)
+        {
+        }
+
+        public void RegisterEvent<T>(T eventId) where T : IConvertible
+        {
+            int id = Convert.ToInt32(eventId);
+            if (!mCachedEventIds.Contains(id))
+            {
+                mCachedEventIds.Add(id);
+            }
+            QMsgCenter.Register(id, this, Process);
+        }
+
+        public void UnRegisterEvent<T>(T eventId) where T : IConvertible
+        {
+            int id = Convert.ToInt32(eventId);
+            mCachedEventIds.Remove(id);
+            QMsgCenter.UnRegister(id, this, Process);
+        }
+
+        public void SendEvent<T>(T eventId) where T : IConvertible
+        {
+            SendMsg(new QMsg(Convert.ToInt32(eventId)));
+        }
+
+        public void SendMsg(QMsg msg)
+        {
+            QMsgCenter.Send(msg.EventID, msg);
+        }
+
+        public virtual void Show()
+        {
+            gameObject.SetActive(true);
+            OnShow();
+        }
+
+        protected virtual void OnShow()
+        {
+        }
+
+        public virtual void Hide()
+        {
+            OnHide();
+            gameObject.SetActive(false);
+        }
+
+        protected virtual void OnHide()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+            OnBeforeDestroy();
+            foreach (int id in mCachedEventIds)
+            {
+                QMsgCenter.UnRegister(id, this, null);
+            }
+            mCachedEventIds.Clear();
+        }
+
+        protected virtual void OnBeforeDestroy()
+        {
+        }
+    }
+
+    /// <summary>
+    /// A manager: its own registrations (id -> OnEvent) go to the same global table.
+    /// </summary>
+    public abstract class QMgrBehaviour : QMonoBehaviour, IManager
+    {
+        public virtual int ManagerId => 0;
+
+        public override IManager Manager => this;
+
+        public virtual void Init()
+        {
+        }
+
+        public void RegisterEvent<T>(T msgId, OnEvent process) where T : IConvertible
+        {
+            QMsgCenter.Register(Convert.ToInt32(msgId), this, process);
+        }
+
+        public void UnRegistEvent<T>(T msgEvent, OnEvent process) where T : IConvertible
+        {
+            QMsgCenter.UnRegister(Convert.ToInt32(msgEvent), this, process);
+        }
+    }
+}
