@@ -1,5 +1,4 @@
 using QFramework;
-using UnityEngine;
 using valneza.com;
 using Xunit;
 
@@ -10,7 +9,7 @@ public class GameStateFlowTests : IMsgSender
     [Fact]
     public void LogicMessagesTakeTheGameFromTheLogoThroughFightReviveAndWinBackToTheMenu()
     {
-        EngineHost.Reset();
+        TestHost.Fresh();
         var controller = new GameStateController();
         Assert.Equal(GameState.LoadingLogoGameState, controller.ReturnNowGameState());
 

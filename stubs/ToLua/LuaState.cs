@@ -213,6 +213,28 @@ return { wrap = wrap, newclass = newclass }
             }
         }
 
+        /// <summary>A global: read as a C# value (ToLua.ToVarObject), written from one (ToLua.Push).</summary>
+        public object this[string name]
+        {
+            get
+            {
+                lua.GetGlobal(name);
+                try
+                {
+                    return ToLua.ToVarObject(lua.Handle, -1);
+                }
+                finally
+                {
+                    lua.Pop(1);
+                }
+            }
+            set
+            {
+                ToLua.Push(lua.Handle, value);
+                lua.SetGlobal(name);
+            }
+        }
+
         public void Dispose()
         {
             if (lua.Handle == IntPtr.Zero)

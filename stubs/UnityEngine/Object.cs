@@ -181,5 +181,15 @@ namespace UnityEngine
             return null;
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (Object o in EngineHost.FindLiveObjects(typeof(T)))
+            {
+                found.Add((T)o);
+            }
+            return found.ToArray();
+        }
+
     }
 }

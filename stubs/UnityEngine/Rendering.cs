@@ -1,6 +1,7 @@
 // Stand-in for Unity's rendering components as state only (nothing is drawn): Camera (orthographic
 // mapping to a fixed 1080x1920 screen), Renderer, SpriteRenderer, TrailRenderer, LineRenderer,
-// ParticleSystem, Animator, CanvasGroup, UIVertex, and the assets Sprite and Material.
+// ParticleSystem (with ParticleSystemRenderer), Animator, CanvasGroup, UIVertex, and the assets
+// Sprite and Material.
 using System;
 
 namespace UnityEngine
@@ -154,6 +155,8 @@ namespace UnityEngine
         }
     }
 
+    // Unity adds the renderer with every particle system.
+    [RequireComponent(typeof(ParticleSystemRenderer))]
     public class ParticleSystem : Component
     {
         [SerializeField] float m_StartSize = 1f;
@@ -191,6 +194,10 @@ namespace UnityEngine
             playing = false;
         }
 
+    }
+
+    public class ParticleSystemRenderer : Renderer
+    {
     }
 
     public class Animator : Behaviour
