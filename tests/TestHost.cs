@@ -11,6 +11,7 @@ public static class TestHost
     {
         EngineHost.Reset();
         EngineHost.SceneBuilder = null;
+        Random.InitState(0);
         CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "planeshooter-test-" + Path.GetRandomFileName() + ".json");
     }

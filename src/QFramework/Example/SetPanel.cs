@@ -59,12 +59,12 @@ namespace QFramework.Example
 		#region 设置领域
 
 		/// <summary>
-		/// Audio counts as on only when music is exactly 0.4 and sound exactly 0.9; any other saved
-		/// pair shows the toggle off.
+		/// Audio counts as on only when music is 0.4 and sound 0.9 (as floats, the precision they are
+		/// written with); any other saved pair shows the toggle off.
 		/// </summary>
 		void SetAboutToggle()
 		{
-			if (mData.saveMapping.musicVolume == .4f && mData.saveMapping.soundVolume == .9f)
+			if ((float)mData.saveMapping.musicVolume == .4f && (float)mData.saveMapping.soundVolume == .9f)
 			{
 				// Setting isOn before subscribing keeps the initial state from firing the change
 				// handler.

@@ -1,0 +1,227 @@
+using System;
+using System.IO;
+using System.Linq;
+using QFramework;
+using QFramework.Example;
+using UnityEngine;
+using UnityEngine.UI;
+using valneza.com;
+using Xunit;
+
+// The main menu from the start: the real scene, the panels' data, taps on their buttons.
+public class MenuTests : IDisposable
+{
+    readonly StringWriter output = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
+    public MenuTests()
+    {
+        TestHost.Fresh();
+        Console.SetOut(output);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        Assert.DoesNotContain("Exception", output.ToString());
+    }
+
+    // A save written before the program starts, as a previous session would have left it.
+    static SaveMapping Saved(long coins, long diamonds = 0, int level = 1)
+    {
+        SaveMapping save = new SaveMapping { TimestampMinutes = MyTool.GetUnixStartToNowTimeTotalMinutes() };
+        save.GoldCoin.Value = coins;
+        save.Diamond.Value = diamonds;
+        save.CurrentGameLevel.Value = level;
+        return save;
+    }
+
+    // Past the logo into the main menu.
+    static MainPanel StartMenu()
+    {
+        Scene.Start();
+        EngineHost.Run(2.5f);
+        return UIMgr.GetPanel<MainPanel>();
+    }
+
+    static string Text(string name)
+    {
+        return GameObject.Find(name).GetComponent<Text>().text;
+    }
+
+    static SaveMapping Save => MySaveManager.Instance.SaveMapping;
+
+    [Fact]
+    public void TheLogoShowsFadesAndGivesWayToTheMainMenuWithOneOfTheMenuTracks()
+    {
+        Scene.Start();
+        EngineHost.Run(2.05f);
+        ComLogoPanel logo = UIMgr.GetPanel<ComLogoPanel>();
+        Assert.Equal(1f, logo.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(GameState.LoadingLogoGameState, GameLoop.Instance.ReturnNowGameState());
+
+        EngineHost.Run(0.2f);
+        Assert.InRange(logo.GetComponent<CanvasGroup>().alpha, 0.01f, 0.99f);
+        Assert.Null(UIMgr.GetPanel<MainPanel>());
+
+        EngineHost.Run(0.25f);
+        Assert.True(logo == null);
+        Assert.Equal(new[] { "MainPanel" }, UIMgr.Panels.Select(p => p.name));
+        Assert.Equal(GameState.MainMenuGameState, GameLoop.Instance.ReturnNowGameState());
+        AudioSource music = MyAudioManager.Instance.GetComponents<AudioSource>()[0];
+        Assert.True(music.isPlaying);
+        Assert.Contains(music.clip.name, new[] { "Be Faste", "Can't Stop Me", "Let's Rock (ver.1)" });
+    }
+
+    [Fact]
+    public void TheTopBarShowsTheSaveGrantsTheTimeAwayAndAddsStaminaEveryMinute()
+    {
+        SaveMapping save = Saved(500, 7);
+        save.PhysicalPower.Value = 80;
+        save.TimestampMinutes -= 3;
+        save.Save();
+        MainPanel panel = StartMenu();
+
+        // Six level subscriptions each nudge the coins by one when the panel binds them.
+        Assert.Equal("506", Text("CoinLText"));
+        Assert.Equal("7", Text("DiamandLText"));
+        // Three minutes away: three stamina, and coins of min(3 * 100, 3 * 3600) at level 1 and
+        // day-earning level 1, i.e. 300 * (1 + 1 + 1).
+        Assert.Equal("83", Text("PhysicalPowerLText"));
+        Assert.Equal(83f, panel.PhysicalPowerSlider.value);
+        Assert.Equal(85f, panel.PhysicalPowerSlider.maxValue);
+        Assert.Equal("900", Text("GetCoinCountMText"));
+        Assert.Equal(save.TimestampMinutes + 3, SaveMapping.Load().TimestampMinutes);
+
+        CostSystem.Instance.AddConsumable(COSTTYPE.Diamond, 3);
+        Assert.Equal("10", Text("DiamandLText"));
+
+        // The countdown started when the panel opened (0.08 s before the end of StartMenu).
+        EngineHost.Run(30f);
+        Assert.Equal("00:00:30 +1", Text("TimeSpanSText"));
+        EngineHost.Run(30f);
+        Assert.Equal("84", Text("PhysicalPowerLText"));
+        Assert.Equal(84f, panel.PhysicalPowerSlider.value);
+        Assert.Equal(84, SaveMapping.Load().PhysicalPower.Value);
+    }
+
+    [Fact]
+    public void MainWeaponUpgradesSpendTheShownCostAndTooFewCoinsOpenTheExchange()
+    {
+        Saved(1000).Save();
+        StartMenu();
+        Program.Click("MainWeaponToggle");
+        EngineHost.Run(0.5f);
+        Assert.Equal(Vector3.one, GameObject.Find("MainWeaponElement").transform.localScale);
+        Assert.Equal("400", Text("MainWeaponTopAddButtonSText"));
+        Assert.Equal("133", Text("MainWeaponBottomAddButtonSText"));
+
+        // Each rise costs the shown price and, through the level subscription, nudges one coin back.
+        Program.Click("MainWeaponTopCommonAddLevelButton");
+        Assert.Equal(2, Save.MainWeaponShootLv.Value);
+        Assert.Equal(1006 - 400 + 1, Save.GoldCoin.Value);
+        Assert.Equal("[Lv2]", Text("MainWeaponTopLevelMText"));
+        Assert.Equal("1.2K", Text("MainWeaponTopAddButtonSText"));
+        Program.Click("MainWeaponBottomCommonAddLevelButton");
+        Assert.Equal(2, Save.MainWeaponFireLv.Value);
+        Assert.Equal(607 - 133 + 1, Save.GoldCoin.Value);
+        Assert.Equal("[Lv2]", Text("MainWeaponBottomLevelMText"));
+        Assert.Equal("4", Text("MainWeaponBottomCurrentMText"));
+        Assert.Equal("399", Text("MainWeaponBottomAddButtonSText"));
+        Assert.Equal("475", Text("CoinLText"));
+
+        Program.Click("MainWeaponTopCommonAddLevelButton");
+        Assert.Equal(2, Save.MainWeaponShootLv.Value);
+        Assert.Equal(475, Save.GoldCoin.Value);
+        Assert.NotNull(UIMgr.GetPanel<ExchangeCoinPanel>());
+    }
+
+    [Fact]
+    public void AssistantTilesUnlockByLevelAndTheChosenWeaponIsUpgraded()
+    {
+        Saved(20000, 0, 30).Save();
+        StartMenu();
+        Program.Click("AssistantWeaponToggle");
+        EngineHost.Run(0.5f);
+        AssistantWeaponOpenImage[] tiles = GameObject.Find("AirPlaneBar3").GetComponentsInChildren<AssistantWeaponOpenImage>();
+        // Thresholds 0, 5, 30, 45...: level 30 opens the first three.
+        Assert.Equal(new[] { true, true, true, false, false, false, false, false }, tiles.Select(t => t.isUnLock.Value));
+        Assert.True(tiles[0].selectToggle.isOn);
+
+        tiles[3].transform.Find("AssistantWeaponOpenMaskButton").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("45", Text("PopTipContentLabelMText"));
+        Assert.Equal("Unlocks at level", Text("PopTipsMText"));
+
+        tiles[2].selectToggle.isOn = true;
+        Assert.False(tiles[0].selectToggle.isOn);
+        Assert.Equal(2, SaveMapping.Load().CurrentSelectAssistantWeapon.Value);
+        Assert.Equal("6.5K", Text("AssistantWeaponBottomAddButtonSText"));
+        Assert.Equal("6", Text("AssistantWeaponBottomCurrentMText"));
+
+        long coins = Save.GoldCoin.Value;
+        Program.Click("AssistantWeaponBottomCommonAddLevelButton");
+        Assert.Equal(2, Save.assistantWeapons[2].StrengthLv.Value);
+        Assert.Equal(coins - 6500 + 1, Save.GoldCoin.Value);
+        Assert.Equal("[Lv2]", Text("AssistantWeaponBottomLevelMText"));
+        Assert.Equal("12", Text("AssistantWeaponBottomCurrentMText"));
+        Assert.Equal("39K", Text("AssistantWeaponBottomAddButtonSText"));
+
+        Program.Click("AssistantWeaponTopCommonAddLevelButton");
+        Assert.Equal(2, Save.assistantWeapons[2].FirePower.Value);
+        Assert.Equal(coins - 6500 + 1 - 300 + 1, Save.GoldCoin.Value);
+        Assert.Equal("[Lv2]", Text("AssistantWeaponTopLevelMText"));
+        Assert.Equal("900", Text("AssistantWeaponTopAddButtonSText"));
+        Assert.Equal(1, Save.assistantWeapons[0].FirePower.Value);
+    }
+
+    [Fact]
+    public void EarningsUpgradesRaiseCoinValueAndDayEarning()
+    {
+        Saved(700).Save();
+        StartMenu();
+        Program.Click("EarningsToggle");
+        EngineHost.Run(0.5f);
+
+        Program.Click("EarningsTopCommonAddLevelButton");
+        Assert.Equal(2, Save.GoldCoinValueLv.Value);
+        Assert.Equal("[Lv2]", Text("EarningsTopLevelMText"));
+        Assert.Equal("12", Text("EarningsTopCurrentMText"));
+        Assert.Equal("900", Text("EarningsTopAddButtonSText"));
+        Program.Click("EarningsBottomCommonAddLevelButton");
+        Assert.Equal(2, Save.DayEarningLv.Value);
+        Assert.Equal("[Lv2]", Text("EarningsBottomLevelMText"));
+        Assert.Equal("6", Text("EarningsBottomCurrentMText"));
+        Assert.Equal(706 - 300 + 1 - 300 + 1, Save.GoldCoin.Value);
+        EngineHost.Run(0.5f);
+    }
+
+    [Fact]
+    public void UpgradesSelectionAndBalancesSurviveARestart()
+    {
+        Saved(30000, 4, 30).Save();
+        StartMenu();
+        Program.Click("MainWeaponToggle");
+        Program.Click("MainWeaponTopCommonAddLevelButton");
+        Program.Click("EarningsToggle");
+        Program.Click("EarningsBottomCommonAddLevelButton");
+        Program.Click("AssistantWeaponToggle");
+        EngineHost.Run(0.5f);
+        GameObject.Find("AirPlaneBar3").GetComponentsInChildren<AssistantWeaponOpenImage>()[1].selectToggle.isOn = true;
+        Program.Click("AssistantWeaponTopCommonAddLevelButton");
+        long coins = Save.GoldCoin.Value;
+
+        string file = PlayerPrefs.FilePath;
+        EngineHost.Reset();
+        PlayerPrefs.FilePath = file;
+        StartMenu();
+        Assert.Equal(2, Save.MainWeaponShootLv.Value);
+        Assert.Equal(2, Save.DayEarningLv.Value);
+        Assert.Equal(1, Save.CurrentSelectAssistantWeapon.Value);
+        Assert.Equal(2, Save.assistantWeapons[1].FirePower.Value);
+        Assert.Equal("[Lv2]", Text("MainWeaponTopLevelMText"));
+        Assert.Equal("[Lv2]", Text("AssistantWeaponTopLevelMText"));
+        Assert.Equal(MyTool.GetShortForNumber(coins + 6), Text("CoinLText"));
+        Assert.Equal("4", Text("DiamandLText"));
+        Assert.True(GameObject.Find("AirPlaneBar3").GetComponentsInChildren<AssistantWeaponOpenImage>()[1].selectToggle.isOn);
+    }
+}
