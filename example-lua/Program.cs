@@ -6,19 +6,11 @@ using QFramework;
 /// Opens a Lua state, places the four QFramework wraps in the module QFramework, runs a few Lua
 /// lines through them and prints what they got back.
 /// </summary>
-public static class Program
+public static class LuaExample
 {
     public static void Main()
     {
-        LuaState lua = new LuaState();
-        lua.BeginModule(null);
-        lua.BeginModule("QFramework");
-        QFramework_AudioManagerWrap.Register(lua);
-        QFramework_QMgrBehaviourWrap.Register(lua);
-        QFramework_QMonoBehaviourWrap.Register(lua);
-        QFramework_ResMgrWrap.Register(lua);
-        lua.EndModule();
-        lua.EndModule();
+        LuaState lua = Open();
 
         // ResMgr's singleton accessor is not wrapped, so the host hands the instance in.
         ResMgr.Instance.GetRes(new ResSearchRule("LanguageList"), true);
@@ -41,5 +33,20 @@ ok, err = pcall(audio.PlayMusic, 'bgm', 'yes')");
         Console.WriteLine("ResMgr Count: " + lua["resCount"]);
         Console.WriteLine("wrong argument: ok=" + lua["ok"] + ", error=" + lua["err"]);
         lua.Dispose();
+    }
+
+    // The binder's part: a state with the four wraps in the module QFramework.
+    public static LuaState Open()
+    {
+        LuaState lua = new LuaState();
+        lua.BeginModule(null);
+        lua.BeginModule("QFramework");
+        QFramework_AudioManagerWrap.Register(lua);
+        QFramework_QMgrBehaviourWrap.Register(lua);
+        QFramework_QMonoBehaviourWrap.Register(lua);
+        QFramework_ResMgrWrap.Register(lua);
+        lua.EndModule();
+        lua.EndModule();
+        return lua;
     }
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using valneza.com;
@@ -117,18 +115,7 @@ public class ComponentTests
         EngineHost.Run(2f);
         Assert.Equal(0, enemy.Ehp);
         addHp.Switch(true);
-        TextWriter console = Console.Out;
-        var output = new StringWriter();
-        Console.SetOut(output);
-        try
-        {
-            EngineHost.Run(2.5f);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.DoesNotContain("Exception", output.ToString());
+        Assert.DoesNotContain(TestHost.Printed(() => EngineHost.Run(2.5f)), line => line.Contains("Exception"));
         Assert.Equal(10, enemy.Ehp);
         Assert.Equal("10", go.transform.Find("Canvas/HpText").GetComponent<Text>().text);
         addHp.Switch(false);

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using QFramework;
 using QFramework.Example;
@@ -7,33 +5,21 @@ using UnityEngine;
 using valneza.com;
 using Xunit;
 
-public class FightEnemyTests : IMsgReceiver, IDisposable
+public class FightEnemyTests : GameTest, IMsgReceiver
 {
-    readonly StringWriter output = new StringWriter();
-    readonly TextWriter console = Console.Out;
     int coinsLanded;
 
-    public FightEnemyTests()
+    // Every tap must find its button shown.
+    public override void Dispose()
     {
-        Console.SetOut(output);
-    }
-
-    // Exceptions in Unity messages are printed and the frame goes on: none may happen in a fight,
-    // and every tap must find its button shown.
-    public void Dispose()
-    {
-        Console.SetOut(console);
-        Assert.DoesNotContain("Exception", output.ToString());
-        Assert.DoesNotContain("nothing to click", output.ToString());
+        base.Dispose();
+        Assert.DoesNotContain("nothing to click", Output);
     }
 
     // From the start: past the logo, Start pressed, one frame of fight.
     static MainPanel StartFight()
     {
-        TestHost.Fresh();
-        Scene.Start();
-        EngineHost.Run(3f);
-        MainPanel panel = UIMgr.GetPanel<MainPanel>();
+        MainPanel panel = TestHost.StartMenu();
         Program.Click("StartGameButton");
         EngineHost.Step();
         Assert.Equal(GameState.GameFightState, GameLoop.Instance.ReturnNowGameState());

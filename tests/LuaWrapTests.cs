@@ -4,26 +4,11 @@ using Xunit;
 
 public class LuaWrapTests
 {
-    // The binder's part: a state with the four wraps in the module QFramework.
-    static LuaState Open()
-    {
-        var lua = new LuaState();
-        lua.BeginModule(null);
-        lua.BeginModule("QFramework");
-        QFramework_AudioManagerWrap.Register(lua);
-        QFramework_QMgrBehaviourWrap.Register(lua);
-        QFramework_QMonoBehaviourWrap.Register(lua);
-        QFramework_ResMgrWrap.Register(lua);
-        lua.EndModule();
-        lua.EndModule();
-        return lua;
-    }
-
     [Fact]
     public void AudioManagerPlayMusicFromLuaSetsWhatIsPlaying()
     {
         TestHost.Fresh();
-        using var lua = Open();
+        using var lua = LuaExample.Open();
         lua.DoString("QFramework.AudioManager.PlayMusic('bgm')");
         Assert.Equal("bgm", AudioManager.Instance.MusicUnit.Name);
         Assert.True(AudioManager.Instance.MusicUnit.IsPlaying);
@@ -33,7 +18,7 @@ public class LuaWrapTests
     public void ResMgrCountFromLuaReadsTheRealCount()
     {
         TestHost.Fresh();
-        using var lua = Open();
+        using var lua = LuaExample.Open();
         ResMgr.Instance.GetRes(new ResSearchRule("a"), true);
         ResMgr.Instance.GetRes(new ResSearchRule("b"), true);
         lua["resMgr"] = ResMgr.Instance;
@@ -47,7 +32,7 @@ public class LuaWrapTests
     public void QMgrBehaviourEventRegisteredFromLuaReceivesAMessageSentFromCSharp()
     {
         TestHost.Fresh();
-        using var lua = Open();
+        using var lua = LuaExample.Open();
         lua.DoString("QFramework.AudioManager.Instance:RegisterEvent(77, function(key) got = key end)");
         AudioManager.Instance.SendEvent(77);
         Assert.Equal(77.0, lua["got"]);
@@ -57,7 +42,7 @@ public class LuaWrapTests
     public void QMonoBehaviourHideAndShowFromLuaReachTheGameObject()
     {
         TestHost.Fresh();
-        using var lua = Open();
+        using var lua = LuaExample.Open();
         lua.DoString("QFramework.AudioManager.Instance:Hide()");
         Assert.False(AudioManager.Instance.gameObject.activeSelf);
         lua.DoString("QFramework.AudioManager.Instance:Show()");
@@ -68,7 +53,7 @@ public class LuaWrapTests
     public void AWrongArgumentRaisesALuaErrorInsteadOfCrashing()
     {
         TestHost.Fresh();
-        using var lua = Open();
+        using var lua = LuaExample.Open();
         lua.DoString("ok, err = pcall(QFramework.AudioManager.PlayMusic, 'bgm', 1)");
         Assert.Equal(false, lua["ok"]);
         Assert.Contains("bad argument #2 (boolean expected, got number)", (string)lua["err"]);

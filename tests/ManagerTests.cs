@@ -15,7 +15,7 @@ public class ManagerTests
         var manager = new GameObject("GameManager").AddComponent<MyGameManager>();
         MyAudioManager.GetInstance().PlayMusic("TownTheme");
         AudioSource music = MyAudioManager.GetInstance().GetComponent<AudioSource>();
-        string[] printed = PatternTests.Printed(() =>
+        string[] printed = TestHost.Printed(() =>
         {
             manager.PauseGame();
             EngineHost.Step();

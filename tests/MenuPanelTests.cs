@@ -1,80 +1,22 @@
-using System;
-using System.IO;
 using QFramework;
 using QFramework.Example;
 using UnityEngine;
 using UnityEngine.UI;
 using valneza.com;
 using Xunit;
+using static TestHost;
 
 /// <summary>
 /// The menu's exchange, settings and reward panels, driven through MainPanel's buttons from the start.
 /// </summary>
-public class MenuPanelTests : IDisposable
+public class MenuPanelTests : GameTest
 {
-    readonly StringWriter log = new StringWriter();
-    readonly TextWriter console = Console.Out;
-
-    public MenuPanelTests()
-    {
-        Console.SetOut(log);
-        TestHost.Fresh();
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(console);
-    }
-
-    // Writes the save (when given), starts the scene and runs past the logo to the main menu.
-    static MainPanel Launch(Action<SaveMapping> save = null)
-    {
-        if (save != null)
-        {
-            var mapping = new SaveMapping();
-            save(mapping);
-            PlayerPrefs.SetString("SaveData", mapping.ToJson());
-        }
-        Scene.Start();
-        EngineHost.Run(3);
-        return UIMgr.GetPanel<MainPanel>();
-    }
-
-    // Ends the program and starts it again on the same PlayerPrefs file.
-    static MainPanel Restart()
-    {
-        string file = PlayerPrefs.FilePath;
-        EngineHost.Reset();
-        PlayerPrefs.FilePath = file;
-        return Launch();
-    }
-
-    // A tap on a shown button or toggle, then one frame.
-    static void Tap(Selectable target)
-    {
-        Assert.True(target.isActiveAndEnabled, target.name + " is not shown");
-        if (target is Toggle toggle)
-        {
-            toggle.isOn = !toggle.isOn;
-        }
-        else
-        {
-            ((Button)target).onClick.Invoke();
-        }
-        EngineHost.Step();
-    }
-
     static SaveMapping Save => MySaveManager.Instance.SaveMapping;
-
-    void AssertNoException()
-    {
-        Assert.DoesNotContain("Exception", log.ToString());
-    }
 
     [Fact]
     public void CoinExchangeSpendsDiamondsKeepsTheTradeOnExchangeAndUndoesItOnClose()
     {
-        MainPanel main = Launch(s => { s.Diamond.Value = 3; s.GoldCoin.Value = 100; });
+        MainPanel main = StartMenu(s => { s.Diamond.Value = 3; s.GoldCoin.Value = 100; });
         Tap(main.CoinAddButton);
         var panel = UIMgr.GetPanel<ExchangeCoinPanel>();
         // The three tabs' Init nudges GoldCoin once per level subscription: 100 + 6.
@@ -101,13 +43,12 @@ public class MenuPanelTests : IDisposable
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal((2L, 116L), (Save.Diamond.Value, Save.GoldCoin.Value));
         Assert.Equal(2L, SaveMapping.Load().Diamond.Value);
-        AssertNoException();
     }
 
     [Fact]
     public void StaminaExchangeSpendsDiamondsKeepsTheTradeOnExchangeAndUndoesItOnClose()
     {
-        MainPanel main = Launch(s => { s.Diamond.Value = 2; s.PhysicalPower.Value = 10; });
+        MainPanel main = StartMenu(s => { s.Diamond.Value = 2; s.PhysicalPower.Value = 10; });
         Tap(main.PhysicalPowerAddButton);
         var panel = UIMgr.GetPanel<ExchangePhysicalPowerPanel>();
 
@@ -129,13 +70,12 @@ public class MenuPanelTests : IDisposable
         Tap(panel.SetPanelCloseArea);
         Assert.Equal((1L, 35L), (Save.Diamond.Value, Save.PhysicalPower.Value));
         Assert.Equal(35f, main.PhysicalPowerSlider.value);
-        AssertNoException();
     }
 
     [Fact]
     public void ExchangesRefuseWhatTheBalancesCannotPayAndLeaveThemAsTheyWere()
     {
-        MainPanel main = Launch(s => { s.GoldCoin.Value = 7; });
+        MainPanel main = StartMenu(s => { s.GoldCoin.Value = 7; });
         Tap(main.CoinAddButton);
         var coins = UIMgr.GetPanel<ExchangeCoinPanel>();
         Tap(coins.AddButton);
@@ -152,13 +92,12 @@ public class MenuPanelTests : IDisposable
         Assert.Equal("0", stamina.DamandCountText.text);
         Tap(stamina.ExChangeButton);
         Assert.Equal((4L, 85L), (Save.Diamond.Value, Save.PhysicalPower.Value));
-        AssertNoException();
     }
 
     [Fact]
     public void SettingsTogglesAreSavedAndShownAgainAfterARestart()
     {
-        MainPanel main = Launch();
+        MainPanel main = StartMenu();
         Tap(main.SetButton);
         var panel = UIMgr.GetPanel<SetPanel>();
         Assert.True(panel.AudioToggle.isOn);
@@ -182,13 +121,12 @@ public class MenuPanelTests : IDisposable
         main = Restart();
         Tap(main.SetButton);
         Assert.True(UIMgr.GetPanel<SetPanel>().AudioToggle.isOn);
-        AssertNoException();
     }
 
     [Fact]
     public void IdleCoinButtonFillsEveryTenSecondsAndPaysOnATap()
     {
-        MainPanel main = Launch(s => s.GoldCoin.Value = 5);
+        MainPanel main = StartMenu(s => s.GoldCoin.Value = 5);
         GetCoinButton button = main.GetCoinButton;
         Assert.Equal("0", button.GetCoinCountMText.text);
 
@@ -203,7 +141,6 @@ public class MenuPanelTests : IDisposable
         Assert.Equal(5L + 6 + 60, Save.GoldCoin.Value);
         Assert.Equal("0", button.GetCoinCountMText.text);
         Assert.Null(UIMgr.GetPanel<DayEarningsPanel>());
-        AssertNoException();
     }
 
     [Fact]
@@ -211,7 +148,7 @@ public class MenuPanelTests : IDisposable
     {
         // Thirty minutes away: 30 stamina and min(3 * 3000, 3 * 108000) = 9000 coins at level 1.
         int away = MyTool.GetUnixStartToNowTimeTotalMinutes() - 30;
-        MainPanel main = Launch(s => { s.TimestampMinutes = away; s.PhysicalPower.Value = 10; });
+        MainPanel main = StartMenu(s => { s.TimestampMinutes = away; s.PhysicalPower.Value = 10; });
         Assert.Equal(40L, Save.PhysicalPower.Value);
         Assert.Equal("9K", main.GetCoinButton.GetCoinCountMText.text);
 
@@ -235,13 +172,12 @@ public class MenuPanelTests : IDisposable
         EngineHost.Run(0.2f);
         Assert.Equal(9012L + 27000, Save.GoldCoin.Value);
         Assert.False(panel.gameObject.activeSelf);
-        AssertNoException();
     }
 
     [Fact]
     public void FiveDiamondButtonPaysFiveDiamondsAfterTheAd()
     {
-        MainPanel main = Launch(s => s.Diamond.Value = 1);
+        MainPanel main = StartMenu(s => s.Diamond.Value = 1);
         // The menu shows it on a 15% roll when it is entered; here it is shown as that roll would.
         main.FieveDiamandImage.Show();
         Tap(main.FieveDiamandImage.FieveDiamandClickGetButton);
@@ -251,6 +187,5 @@ public class MenuPanelTests : IDisposable
         Assert.Equal(6L, Save.Diamond.Value);
         Assert.Equal("6", main.DiamandLText.text);
         Assert.False(main.FieveDiamandImage.gameObject.activeSelf);
-        AssertNoException();
     }
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using QFramework;
 using QFramework.Example;
@@ -9,23 +7,8 @@ using valneza.com;
 using Xunit;
 
 // The main menu from the start: the real scene, the panels' data, taps on their buttons.
-public class MenuTests : IDisposable
+public class MenuTests : GameTest
 {
-    readonly StringWriter output = new StringWriter();
-    readonly TextWriter console = Console.Out;
-
-    public MenuTests()
-    {
-        TestHost.Fresh();
-        Console.SetOut(output);
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(console);
-        Assert.DoesNotContain("Exception", output.ToString());
-    }
-
     // A save written before the program starts, as a previous session would have left it.
     static SaveMapping Saved(long coins, long diamonds = 0, int level = 1)
     {
@@ -34,14 +17,6 @@ public class MenuTests : IDisposable
         save.Diamond.Value = diamonds;
         save.CurrentGameLevel.Value = level;
         return save;
-    }
-
-    // Past the logo into the main menu.
-    static MainPanel StartMenu()
-    {
-        Scene.Start();
-        EngineHost.Run(2.5f);
-        return UIMgr.GetPanel<MainPanel>();
     }
 
     static string Text(string name)
@@ -80,7 +55,7 @@ public class MenuTests : IDisposable
         save.PhysicalPower.Value = 80;
         save.TimestampMinutes -= 3;
         save.Save();
-        MainPanel panel = StartMenu();
+        MainPanel panel = TestHost.StartMenu();
 
         // Six level subscriptions each nudge the coins by one when the panel binds them.
         Assert.Equal("506", Text("CoinLText"));
@@ -96,7 +71,7 @@ public class MenuTests : IDisposable
         CostSystem.Instance.AddConsumable(COSTTYPE.Diamond, 3);
         Assert.Equal("10", Text("DiamandLText"));
 
-        // The countdown started when the panel opened (0.08 s before the end of StartMenu).
+        // The countdown started when the panel opened (0.58 s before the end of StartMenu).
         EngineHost.Run(30f);
         Assert.Equal("00:00:30 +1", Text("TimeSpanSText"));
         EngineHost.Run(30f);
@@ -109,7 +84,7 @@ public class MenuTests : IDisposable
     public void MainWeaponUpgradesSpendTheShownCostAndTooFewCoinsOpenTheExchange()
     {
         Saved(1000).Save();
-        StartMenu();
+        TestHost.StartMenu();
         Program.Click("MainWeaponToggle");
         EngineHost.Run(0.5f);
         Assert.Equal(Vector3.one, GameObject.Find("MainWeaponElement").transform.localScale);
@@ -140,7 +115,7 @@ public class MenuTests : IDisposable
     public void AssistantTilesUnlockByLevelAndTheChosenWeaponIsUpgraded()
     {
         Saved(20000, 0, 30).Save();
-        StartMenu();
+        TestHost.StartMenu();
         Program.Click("AssistantWeaponToggle");
         EngineHost.Run(0.5f);
         AssistantWeaponOpenImage[] tiles = GameObject.Find("AirPlaneBar3").GetComponentsInChildren<AssistantWeaponOpenImage>();
@@ -178,7 +153,7 @@ public class MenuTests : IDisposable
     public void EarningsUpgradesRaiseCoinValueAndDayEarning()
     {
         Saved(700).Save();
-        StartMenu();
+        TestHost.StartMenu();
         Program.Click("EarningsToggle");
         EngineHost.Run(0.5f);
 
@@ -199,7 +174,7 @@ public class MenuTests : IDisposable
     public void UpgradesSelectionAndBalancesSurviveARestart()
     {
         Saved(30000, 4, 30).Save();
-        StartMenu();
+        TestHost.StartMenu();
         Program.Click("MainWeaponToggle");
         Program.Click("MainWeaponTopCommonAddLevelButton");
         Program.Click("EarningsToggle");
@@ -210,10 +185,7 @@ public class MenuTests : IDisposable
         Program.Click("AssistantWeaponTopCommonAddLevelButton");
         long coins = Save.GoldCoin.Value;
 
-        string file = PlayerPrefs.FilePath;
-        EngineHost.Reset();
-        PlayerPrefs.FilePath = file;
-        StartMenu();
+        TestHost.Restart();
         Assert.Equal(2, Save.MainWeaponShootLv.Value);
         Assert.Equal(2, Save.DayEarningLv.Value);
         Assert.Equal(1, Save.CurrentSelectAssistantWeapon.Value);

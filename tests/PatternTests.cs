@@ -1,29 +1,11 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading.Tasks;
 using valneza.com;
 using Xunit;
+using static TestHost;
 
 public class PatternTests
 {
-    // The lines written to standard output (where Debug.Log goes) while the action runs.
-    internal static string[] Printed(Action action)
-    {
-        var writer = new StringWriter();
-        TextWriter old = Console.Out;
-        Console.SetOut(writer);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(old);
-        }
-        return writer.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
-    }
-
     [Fact]
     public void SimpleFactoryMapsTheGivenNamesToItsTypes()
     {

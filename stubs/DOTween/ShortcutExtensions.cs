@@ -96,7 +96,7 @@ namespace DG.Tweening
         // Moves through the way points (after the current local position) at an even speed along
         // the straight segments.
         public static Tweener DOLocalPath(this Transform target, Vector3[] path, float duration,
-            PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10)
+            PathType pathType, PathMode pathMode, int resolution)
         {
             Vector3[] points = new Vector3[path.Length + 1];
             float[] lengths = new float[path.Length + 1];
@@ -116,8 +116,8 @@ namespace DG.Tweening
 
         // Shakes the camera's local position in its x/y plane and ends where it began. The
         // directions are drawn from UnityEngine.Random when the call is made.
-        public static Tweener DOShakePosition(this Camera target, float duration, float strength = 3,
-            int vibrato = 10, float randomness = 90, bool fadeOut = true)
+        public static Tweener DOShakePosition(this Camera target, float duration, float strength,
+            int vibrato, float randomness, bool fadeOut)
         {
             int count = Math.Max(2, (int)(vibrato * duration));
             Vector3[] offsets = new Vector3[count + 1];

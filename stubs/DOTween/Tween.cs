@@ -43,7 +43,6 @@ namespace DG.Tweening
         internal float elapsed;
         internal TweenCallback onComplete;
         internal TweenCallback onRewind;
-        internal TweenCallback onKill;
         private readonly Action startup;
         private readonly Action<float> apply;
 
@@ -129,7 +128,6 @@ namespace DG.Tweening
         {
             active = false;
             isPlaying = false;
-            onKill?.Invoke();
         }
     }
 

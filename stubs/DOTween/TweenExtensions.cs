@@ -13,7 +13,7 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween
+        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween
         {
             if (t.active)
             {
@@ -37,15 +37,6 @@ namespace DG.Tweening
             if (t.active)
             {
                 t.onRewind = action;
-            }
-            return t;
-        }
-
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t.active)
-            {
-                t.onKill = action;
             }
             return t;
         }
@@ -93,67 +84,9 @@ namespace DG.Tweening
             t.Play();
         }
 
-        // Back to the start values and playing forwards again.
-        public static void Restart(this Tween t)
+        // Stops the tween for good.
+        public static void Kill(this Tween t)
         {
-            if (!t.active)
-            {
-                return;
-            }
-            t.EnsureStarted();
-            t.elapsed = 0;
-            t.isComplete = false;
-            t.isBackwards = false;
-            t.Render();
-            t.isPlaying = true;
-        }
-
-        // Back to the start values, paused; OnRewind runs if the tween had moved.
-        public static void Rewind(this Tween t)
-        {
-            if (!t.active)
-            {
-                return;
-            }
-            bool moved = t.elapsed > 0 || t.isComplete;
-            t.isPlaying = false;
-            t.isBackwards = false;
-            if (!t.started)
-            {
-                return;
-            }
-            t.elapsed = 0;
-            t.isComplete = false;
-            t.Render();
-            if (moved)
-            {
-                t.onRewind?.Invoke();
-            }
-        }
-
-        // Jumps to the end values and runs OnComplete (and the auto-kill).
-        public static void Complete(this Tween t)
-        {
-            if (!t.active || t.isComplete)
-            {
-                return;
-            }
-            t.isBackwards = false;
-            t.GoToEnd();
-        }
-
-        // Stops the tween for good; with complete it first jumps to the end and runs OnComplete.
-        public static void Kill(this Tween t, bool complete = false)
-        {
-            if (!t.active)
-            {
-                return;
-            }
-            if (complete && !t.isComplete)
-            {
-                t.autoKill = false;
-                t.GoToEnd();
-            }
             if (t.active)
             {
                 t.Die();
@@ -163,11 +96,6 @@ namespace DG.Tweening
         public static bool IsActive(this Tween t)
         {
             return t.active;
-        }
-
-        public static bool IsPlaying(this Tween t)
-        {
-            return t.active && t.isPlaying;
         }
 
         public static bool IsComplete(this Tween t)

@@ -21,15 +21,10 @@ namespace Lean.Pool
 
         public static GameObject Spawn(GameObject prefab)
         {
-            return Spawn(prefab, prefab.transform.position, prefab.transform.rotation, null);
+            return Spawn(prefab, prefab.transform.position, prefab.transform.rotation);
         }
 
         public static GameObject Spawn(GameObject prefab, Vector3 position, Quaternion rotation)
-        {
-            return Spawn(prefab, position, rotation, null);
-        }
-
-        public static GameObject Spawn(GameObject prefab, Vector3 position, Quaternion rotation, Transform parent)
         {
             GameObject clone = null;
             Stack<GameObject> free;
@@ -44,14 +39,14 @@ namespace Lean.Pool
             }
             if (clone != null)
             {
-                clone.transform.SetParent(parent, false);
+                clone.transform.SetParent(null, false);
                 clone.transform.position = position;
                 clone.transform.rotation = rotation;
                 clone.SetActive(true);
             }
             else
             {
-                clone = Object.Instantiate(prefab, position, rotation, parent);
+                clone = Object.Instantiate(prefab, position, rotation);
             }
             spawned[clone] = prefab;
             foreach (IPoolable poolable in clone.GetComponentsInChildren<IPoolable>())
@@ -59,11 +54,6 @@ namespace Lean.Pool
                 poolable.OnSpawn();
             }
             return clone;
-        }
-
-        public static T Spawn<T>(T prefab, Vector3 position, Quaternion rotation, Transform parent = null) where T : Component
-        {
-            return Spawn(prefab.gameObject, position, rotation, parent).GetComponent<T>();
         }
 
         /// <summary>

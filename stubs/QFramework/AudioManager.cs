@@ -8,13 +8,11 @@ using UnityEngine;
 namespace QFramework
 {
     /// <summary>
-    /// One channel of play: an AudioSource and what it plays; it ends when the source stops playing
-    /// (a non-looping clip after its length).
+    /// One channel of play: an AudioSource and what it plays; it ends when the source stops playing.
     /// </summary>
     public class AudioUnit
     {
         private readonly AudioSource mSource;
-        private float mVolume = 1f;
         private Action mOnEnded;
 
         internal AudioUnit(AudioSource source)
@@ -25,14 +23,11 @@ namespace QFramework
         public string Name { get; private set; }
         public bool IsPlaying { get; private set; }
         public bool IsPaused { get; private set; }
-        public bool Loop => mSource.loop;
-        public AudioSource Source => mSource;
 
         internal void Play(string name, bool loop, float volume, float channelVolume, Action onEnded)
         {
             Stop();
             Name = name;
-            mVolume = volume;
             mOnEnded = onEnded;
             mSource.clip = Resources.Load<AudioClip>(name);
             mSource.loop = loop;
@@ -40,11 +35,6 @@ namespace QFramework
             mSource.Play();
             IsPlaying = true;
             IsPaused = false;
-        }
-
-        internal void SetChannelVolume(float channelVolume)
-        {
-            mSource.volume = mVolume * channelVolume;
         }
 
         internal void Pause()
@@ -117,45 +107,14 @@ namespace QFramework
         public static bool IsVoiceOn => Instance.mVoiceOn;
         public static bool IsOn => IsSoundOn && IsMusicOn && IsVoiceOn;
 
-        public float MusicVolume
-        {
-            get { return mMusicVolume; }
-            set
-            {
-                mMusicVolume = value;
-                mMusicUnit?.SetChannelVolume(value);
-            }
-        }
-
-        public float SoundVolume
-        {
-            get { return mSoundVolume; }
-            set
-            {
-                mSoundVolume = value;
-                foreach (AudioUnit unit in mSoundUnits)
-                {
-                    unit.SetChannelVolume(value);
-                }
-            }
-        }
-
-        public float VoiceVolume
-        {
-            get { return mVoiceVolume; }
-            set
-            {
-                mVoiceVolume = value;
-                mVoiceUnit?.SetChannelVolume(value);
-            }
-        }
+        public float MusicVolume => mMusicVolume;
+        public float SoundVolume => mSoundVolume;
+        public float VoiceVolume => mVoiceVolume;
 
         /// <summary>
-        /// What plays now (null when nothing was played on that channel yet).
+        /// What plays now (null when no music was played yet).
         /// </summary>
         public AudioUnit MusicUnit => mMusicUnit;
-        public AudioUnit VoiceUnit => mVoiceUnit;
-        public IReadOnlyList<AudioUnit> SoundUnits => mSoundUnits;
 
         public void OnSingletonInit()
         {
@@ -163,38 +122,11 @@ namespace QFramework
         }
 
         /// <summary>
-        /// Makes sure something hears the sources and answers the AudioEvent ids that need no data.
+        /// Makes sure something hears the sources.
         /// </summary>
         public override void Init()
         {
             CheckAudioListener();
-            RegisterEvent(AudioEvent.PauseMusic);
-            RegisterEvent(AudioEvent.ResumeMusic);
-            RegisterEvent(AudioEvent.StopMusic);
-            RegisterEvent(AudioEvent.StopVoice);
-            RegisterEvent(AudioEvent.StopAllSound);
-        }
-
-        protected override void ProcessMsg(int eventId, QMsg msg)
-        {
-            switch ((AudioEvent)eventId)
-            {
-                case AudioEvent.PauseMusic:
-                    PauseMusic();
-                    break;
-                case AudioEvent.ResumeMusic:
-                    ResumeMusic();
-                    break;
-                case AudioEvent.StopMusic:
-                    StopMusic();
-                    break;
-                case AudioEvent.StopVoice:
-                    StopVoice();
-                    break;
-                case AudioEvent.StopAllSound:
-                    StopAllSound();
-                    break;
-            }
         }
 
         public void CheckAudioListener()

@@ -44,17 +44,6 @@ namespace QFramework
             handlers.Add(new Handler { Receiver = self, Callback = callback });
         }
 
-        /// <summary>
-        /// Removes the receiver's callback for that message; with no callback, all of its callbacks.
-        /// </summary>
-        public static void UnRegisterLogicMsg(this IMsgReceiver self, string msgName, Action<object[]> callback = null)
-        {
-            if (mHandlers.TryGetValue(msgName, out List<Handler> handlers))
-            {
-                handlers.RemoveAll(h => h.Receiver == self && (callback == null || h.Callback == callback));
-            }
-        }
-
         public static void SendLogicMsg(this IMsgSender sender, string msgName, params object[] args)
         {
             if (!mHandlers.TryGetValue(msgName, out List<Handler> handlers))

@@ -10,11 +10,7 @@ namespace QFramework
 
     public class QMsg
     {
-        public int EventID { get; set; }
-
-        public QMsg()
-        {
-        }
+        public int EventID { get; }
 
         public QMsg(int eventId)
         {
@@ -24,11 +20,6 @@ namespace QFramework
 
     public interface IManager
     {
-        void Init();
-        void RegisterEvent<T>(T msgId, OnEvent process) where T : IConvertible;
-        void UnRegistEvent<T>(T msgEvent, OnEvent process) where T : IConvertible;
-        void SendEvent<T>(T eventId) where T : IConvertible;
-        void SendMsg(QMsg msg);
     }
 
     /// <summary>
@@ -98,21 +89,17 @@ namespace QFramework
 
     public abstract class QMonoBehaviour : MonoBehaviour
     {
-        /// <summary>
-        /// While true, messages reach ProcessMsg only when the object is active in the hierarchy.
-        /// </summary>
-        protected bool mReceiveMsgOnlyObjActive = true;
-
         private readonly List<int> mCachedEventIds = new List<int>();
 
         public abstract IManager Manager { get; }
 
         /// <summary>
-        /// Entry point of a message: the first argument, when it is a QMsg, goes to ProcessMsg.
+        /// Entry point of a message: the first argument, when it is a QMsg, goes to ProcessMsg, but
+        /// only while the object is active in the hierarchy.
         /// </summary>
         public void Process(int eventId, params object[] msgs)
         {
-            if (mReceiveMsgOnlyObjActive && !gameObject.activeInHierarchy)
+            if (!gameObject.activeInHierarchy)
             {
                 return;
             }
@@ -132,13 +119,6 @@ namespace QFramework
                 mCachedEventIds.Add(id);
             }
             QMsgCenter.Register(id, this, Process);
-        }
-
-        public void UnRegisterEvent<T>(T eventId) where T : IConvertible
-        {
-            int id = Convert.ToInt32(eventId);
-            mCachedEventIds.Remove(id);
-            QMsgCenter.UnRegister(id, this, Process);
         }
 
         public void SendEvent<T>(T eventId) where T : IConvertible

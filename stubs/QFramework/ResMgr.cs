@@ -10,8 +10,6 @@ namespace QFramework
         string AssetName { get; }
         Object Asset { get; }
         int RefCount { get; }
-        void Retain();
-        void Release();
     }
 
     public class ResSearchRule
@@ -22,11 +20,6 @@ namespace QFramework
         }
 
         public string AssetName { get; private set; }
-
-        public bool Match(IRes res)
-        {
-            return res.AssetName == AssetName;
-        }
     }
 
     public class ResMgr : MonoSingleton<ResMgr>
@@ -42,19 +35,6 @@ namespace QFramework
             public string AssetName { get; private set; }
             public Object Asset { get; private set; }
             public int RefCount { get; private set; }
-
-            public void Retain()
-            {
-                RefCount++;
-            }
-
-            public void Release()
-            {
-                if (RefCount > 0)
-                {
-                    RefCount--;
-                }
-            }
         }
 
         // QFramework runs at most this many IEnumeratorTask coroutines at once; the rest wait in line.

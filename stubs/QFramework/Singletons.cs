@@ -31,41 +31,13 @@ namespace QFramework
 
     public abstract class MonoSingleton<T> : MonoBehaviour, ISingleton where T : MonoSingleton<T>
     {
-        protected static T mInstance;
-
-        static MonoSingleton()
-        {
-            EngineHost.OnReset += () => mInstance = null;
-        }
-
         public static T Instance
         {
-            get
-            {
-                if (mInstance == null)
-                {
-                    T instance = MonoSingletonCreator.FindOrCreate<T>();
-                    // Awake of a new component may already have asked for (and set) the instance.
-                    if (mInstance == null)
-                    {
-                        mInstance = instance;
-                        instance.OnSingletonInit();
-                    }
-                }
-                return mInstance;
-            }
+            get { return MonoSingletonProperty<T>.Instance; }
         }
 
         public virtual void OnSingletonInit()
         {
-        }
-
-        protected virtual void OnDestroy()
-        {
-            if (ReferenceEquals(mInstance, this))
-            {
-                mInstance = null;
-            }
         }
     }
 

@@ -37,7 +37,7 @@ namespace QFramework.TimeExtend
         /// Starts a timer of duration seconds (scaled time unless usesRealTime). A named timer
         /// replaces one of the same name.
         /// </summary>
-        public static Timer AddTimer(float duration, string flag = "", bool loop = false, bool usesRealTime = false)
+        public static Timer AddTimer(float duration, string flag, bool loop, bool usesRealTime)
         {
             if (!string.IsNullOrEmpty(flag))
             {

@@ -9,7 +9,7 @@ namespace LuaInterface
 {
     public class LuaException : Exception
     {
-        public LuaException(string message, Exception inner = null) : base(message, inner)
+        public LuaException(string message) : base(message)
         {
         }
     }

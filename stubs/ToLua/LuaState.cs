@@ -197,12 +197,12 @@ return { wrap = wrap, newclass = newclass }
         }
 
         /// <summary>Runs a chunk; a Lua error (also one raised from C#) comes out as LuaException.</summary>
-        public void DoString(string chunk, string chunkName = "LuaState.DoString")
+        public void DoString(string chunk)
         {
             int top = lua.GetTop();
             try
             {
-                if (lua.LoadString(chunk, chunkName) != LuaStatus.OK || lua.PCall(0, 0, 0) != LuaStatus.OK)
+                if (lua.LoadString(chunk, "LuaState.DoString") != LuaStatus.OK || lua.PCall(0, 0, 0) != LuaStatus.OK)
                 {
                     throw new LuaException(lua.ToString(-1));
                 }

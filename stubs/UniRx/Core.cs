@@ -7,31 +7,11 @@ using System.Runtime.ExceptionServices;
 namespace UniRx
 {
     /// <summary>The single "nothing" value that signal streams carry.</summary>
-    public struct Unit : IEquatable<Unit>
+    public struct Unit
     {
         public static Unit Default
         {
             get { return default(Unit); }
-        }
-
-        public bool Equals(Unit other)
-        {
-            return true;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Unit;
-        }
-
-        public override int GetHashCode()
-        {
-            return 0;
-        }
-
-        public override string ToString()
-        {
-            return "()";
         }
     }
 

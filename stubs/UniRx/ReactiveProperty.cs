@@ -27,14 +27,12 @@ namespace UniRx
     /// </summary>
     [Serializable]
     [JsonConverter(typeof(ReactivePropertyJsonConverter))]
-    public class ReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IDisposable, IValueBox
+    public class ReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IValueBox
     {
         [SerializeField]
         private T value;
         private bool hasValue;
-        private bool disposed;
         private readonly ObserverList<T> observers = new ObserverList<T>();
-        private IDisposable sourceSubscription;
 
         public ReactiveProperty()
             : this(default(T))
@@ -49,7 +47,7 @@ namespace UniRx
 
         public ReactiveProperty(System.IObservable<T> source)
         {
-            sourceSubscription = source.Subscribe(new ActionObserver<T>(
+            source.Subscribe(new ActionObserver<T>(
                 x => Value = x, observers.OnError, observers.OnCompleted));
         }
 
@@ -64,40 +62,17 @@ namespace UniRx
                 }
                 this.value = value;
                 hasValue = true;
-                if (!disposed)
-                {
-                    observers.OnNext(value);
-                }
+                observers.OnNext(value);
             }
         }
 
         public IDisposable Subscribe(System.IObserver<T> observer)
         {
-            if (disposed)
-            {
-                observer.OnCompleted();
-                return ActionDisposable.Empty;
-            }
             if (hasValue)
             {
                 observer.OnNext(value);
             }
             return observers.Add(observer);
-        }
-
-        public void Dispose()
-        {
-            if (disposed)
-            {
-                return;
-            }
-            disposed = true;
-            if (sourceSubscription != null)
-            {
-                sourceSubscription.Dispose();
-                sourceSubscription = null;
-            }
-            observers.OnCompleted();
         }
 
         public override string ToString()
@@ -118,17 +93,15 @@ namespace UniRx
     }
 
     /// <summary>Read-only property fed by a source (see ToReadOnlyReactiveProperty).</summary>
-    public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IDisposable
+    public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>
     {
         private T value;
         private bool hasValue;
-        private bool disposed;
         private readonly ObserverList<T> observers = new ObserverList<T>();
-        private IDisposable sourceSubscription;
 
         public ReadOnlyReactiveProperty(System.IObservable<T> source)
         {
-            sourceSubscription = source.Subscribe(new ActionObserver<T>(
+            source.Subscribe(new ActionObserver<T>(
                 OnSourceNext, observers.OnError, observers.OnCompleted));
         }
 
@@ -140,10 +113,7 @@ namespace UniRx
             }
             value = next;
             hasValue = true;
-            if (!disposed)
-            {
-                observers.OnNext(next);
-            }
+            observers.OnNext(next);
         }
 
         public T Value
@@ -153,31 +123,11 @@ namespace UniRx
 
         public IDisposable Subscribe(System.IObserver<T> observer)
         {
-            if (disposed)
-            {
-                observer.OnCompleted();
-                return ActionDisposable.Empty;
-            }
             if (hasValue)
             {
                 observer.OnNext(value);
             }
             return observers.Add(observer);
-        }
-
-        public void Dispose()
-        {
-            if (disposed)
-            {
-                return;
-            }
-            disposed = true;
-            if (sourceSubscription != null)
-            {
-                sourceSubscription.Dispose();
-                sourceSubscription = null;
-            }
-            observers.OnCompleted();
         }
 
         public override string ToString()
@@ -218,10 +168,6 @@ namespace UniRx
     [JsonConverter(typeof(ReactivePropertyJsonConverter))]
     public class FloatReactiveProperty : ReactiveProperty<float>
     {
-        public FloatReactiveProperty()
-        {
-        }
-
         public FloatReactiveProperty(float initialValue)
             : base(initialValue)
         {

@@ -9,9 +9,6 @@ namespace UnityEngine
         internal AudioClip()
         {
         }
-
-        // Seconds; 0 for a placeholder whose length is unknown (it then plays until stopped).
-        public float length { get; internal set; }
     }
 
     public sealed class AudioListener : Behaviour
@@ -23,10 +20,8 @@ namespace UnityEngine
         [SerializeField] AudioClip m_Clip;
         [SerializeField] float m_Volume = 1f;
         [SerializeField] bool m_Loop;
-        [SerializeField] bool m_Mute;
         [NonSerialized] bool playing;
         [NonSerialized] bool paused;
-        [NonSerialized] double startedAt;
 
         public AudioClip clip
         {
@@ -46,26 +41,9 @@ namespace UnityEngine
             set { m_Loop = value; }
         }
 
-        public bool mute
-        {
-            get { return m_Mute; }
-            set { m_Mute = value; }
-        }
-
         public bool isPlaying
         {
-            get
-            {
-                if (!playing || paused)
-                {
-                    return false;
-                }
-                if (m_Loop || ReferenceEquals(m_Clip, null) || m_Clip.length <= 0f)
-                {
-                    return true;
-                }
-                return Time.unscaledTimeAsDouble - startedAt < m_Clip.length;
-            }
+            get { return playing && !paused; }
         }
 
         public void Play()
@@ -76,16 +54,10 @@ namespace UnityEngine
             }
             playing = true;
             paused = false;
-            startedAt = Time.unscaledTimeAsDouble;
             Console.WriteLine("[sound] " + m_Clip.name);
         }
 
         public void PlayOneShot(AudioClip oneShot)
-        {
-            PlayOneShot(oneShot, 1f);
-        }
-
-        public void PlayOneShot(AudioClip oneShot, float volumeScale)
         {
             if (!ReferenceEquals(oneShot, null))
             {

@@ -23,7 +23,7 @@ namespace UnityEngine
         internal static readonly List<Collider2D> colliders = new List<Collider2D>();
         internal static readonly List<Rigidbody2D> bodies = new List<Rigidbody2D>();
         internal static readonly List<Camera> cameras = new List<Camera>();
-        static readonly List<KeyValuePair<Object, double>> pendingDestroy = new List<KeyValuePair<Object, double>>();
+        static readonly List<Object> pendingDestroy = new List<Object>();
         static bool inStep;
         static string pendingScene;
         static double fixedAccumulator;
@@ -77,7 +77,7 @@ namespace UnityEngine
                 {
                     if (!mb.m_Destroyed)
                     {
-                        mb.RunCoroutines(false);
+                        mb.RunCoroutines();
                         mb.RunInvokes();
                     }
                 }
@@ -87,13 +87,6 @@ namespace UnityEngine
                     if (mb.isOn && mb.started && !mb.m_Destroyed)
                     {
                         Messages.Send(mb, "LateUpdate");
-                    }
-                }
-                foreach (MonoBehaviour mb in behaviours.ToArray())
-                {
-                    if (!mb.m_Destroyed)
-                    {
-                        mb.RunCoroutines(true);
                     }
                 }
                 RunPendingDestroys();
@@ -277,9 +270,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void ScheduleDestroy(Object obj, float delay)
+        internal static void ScheduleDestroy(Object obj)
         {
-            pendingDestroy.Add(new KeyValuePair<Object, double>(obj, Time.timeAsDouble + delay));
+            pendingDestroy.Add(obj);
         }
 
         static void RunPendingDestroys()
@@ -288,15 +281,8 @@ namespace UnityEngine
             {
                 return;
             }
-            List<Object> due = new List<Object>();
-            for (int i = pendingDestroy.Count - 1; i >= 0; i--)
-            {
-                if (pendingDestroy[i].Value <= Time.timeAsDouble)
-                {
-                    due.Insert(0, pendingDestroy[i].Key);
-                    pendingDestroy.RemoveAt(i);
-                }
-            }
+            List<Object> due = new List<Object>(pendingDestroy);
+            pendingDestroy.Clear();
             foreach (Object o in due)
             {
                 DestroyNow(o);

@@ -17,10 +17,6 @@ namespace UnityEngine
 
         public int layer;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }
@@ -49,11 +45,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return m_Transform; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public string tag
@@ -195,13 +186,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            CollectComponents(type, list);
-            return list.ToArray();
-        }
-
         internal void CollectComponents<T>(Type type, List<T> list)
         {
             foreach (Component c in components)
@@ -215,17 +199,12 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>()
         {
-            return (T)(object)GetComponentInChildren(typeof(T), false);
+            return (T)(object)GetComponentInChildren(typeof(T));
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive)
+        Component GetComponentInChildren(Type type)
         {
-            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
-        {
-            if (!includeInactive && !activeInHierarchy)
+            if (!activeInHierarchy)
             {
                 return null;
             }
@@ -236,7 +215,7 @@ namespace UnityEngine
             }
             foreach (Transform child in m_Transform.childList)
             {
-                c = child.m_GameObject.GetComponentInChildren(type, includeInactive);
+                c = child.m_GameObject.GetComponentInChildren(type);
                 if (!ReferenceEquals(c, null))
                 {
                     return c;
@@ -247,52 +226,35 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>()
         {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
             List<T> list = new List<T>();
-            CollectInChildren(typeof(T), includeInactive, list);
+            CollectInChildren(typeof(T), list);
             return list.ToArray();
         }
 
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        void CollectInChildren<T>(Type type, List<T> list)
         {
-            List<Component> list = new List<Component>();
-            CollectInChildren(type, includeInactive, list);
-            return list.ToArray();
-        }
-
-        void CollectInChildren<T>(Type type, bool includeInactive, List<T> list)
-        {
-            if (!includeInactive && !activeInHierarchy)
+            if (!activeInHierarchy)
             {
                 return;
             }
             CollectComponents(type, list);
             foreach (Transform child in m_Transform.childList)
             {
-                child.m_GameObject.CollectInChildren(type, includeInactive, list);
+                child.m_GameObject.CollectInChildren(type, list);
             }
         }
 
         public T GetComponentInParent<T>()
         {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
             for (Transform t = m_Transform; !ReferenceEquals(t, null); t = t.parentInternal)
             {
-                Component c = t.m_GameObject.GetComponent(type);
+                Component c = t.m_GameObject.GetComponent(typeof(T));
                 if (!ReferenceEquals(c, null))
                 {
-                    return c;
+                    return (T)(object)c;
                 }
             }
-            return null;
+            return default(T);
         }
 
         // ---- finding objects in the scene ----
@@ -371,12 +333,6 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get { return m_GameObject.tag; }
-            set { m_GameObject.tag = value; }
-        }
-
         public bool CompareTag(string tag)
         {
             return m_GameObject.CompareTag(tag);
@@ -392,17 +348,10 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-        public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
         public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type, bool includeInactive = false) { return m_GameObject.GetComponentInChildren(type, includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-        public Component GetComponentInParent(Type type) { return m_GameObject.GetComponentInParent(type); }
     }
 
     public class Behaviour : Component

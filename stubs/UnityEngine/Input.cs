@@ -6,26 +6,17 @@ namespace UnityEngine
 {
     public enum TouchPhase
     {
-        Began = 0,
-        Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4
+        Moved = 1
     }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
     public enum KeyCode
     {
-        None = 0,
         P = 112
     }
 
@@ -35,7 +26,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static Vector2? touchDelta;
         static bool touching;
-        static Vector2 touchPosition = new Vector2(Screen.width / 2f, Screen.height / 2f);
 
         internal static void SetTouch(Vector2? delta)
         {
@@ -53,14 +43,6 @@ namespace UnityEngine
             down.UnionWith(pressedNext);
             pressedNext.Clear();
             touching = touchDelta != null;
-            if (touching)
-            {
-                touchPosition += touchDelta.Value;
-            }
-            else
-            {
-                touchPosition = new Vector2(Screen.width / 2f, Screen.height / 2f);
-            }
         }
 
         internal static void ResetInput()
@@ -69,15 +51,9 @@ namespace UnityEngine
             down.Clear();
             touchDelta = null;
             touching = false;
-            touchPosition = new Vector2(Screen.width / 2f, Screen.height / 2f);
         }
 
         public static bool GetKeyDown(KeyCode key)
-        {
-            return down.Contains(key);
-        }
-
-        public static bool GetKey(KeyCode key)
         {
             return down.Contains(key);
         }
@@ -95,11 +71,7 @@ namespace UnityEngine
             }
             return new Touch
             {
-                fingerId = 0,
-                position = touchPosition,
                 deltaPosition = touchDelta.Value,
-                deltaTime = Time.unscaledDeltaTime,
-                tapCount = 1,
                 phase = TouchPhase.Moved
             };
         }

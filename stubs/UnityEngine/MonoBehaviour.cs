@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.MonoBehaviour: Unity messages found by reflection, coroutines with the
-// yield instructions (WaitForSeconds, WaitForSecondsRealtime, WaitForEndOfFrame, WaitUntil...),
-// and Invoke/InvokeRepeating by method name.
+// WaitForSeconds, and Invoke/InvokeRepeating by method name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,7 +34,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return StartCoroutineNamed(routine, null);
+            return StartCoroutineNamed(routine);
         }
 
         public Coroutine StartCoroutine(string methodName)
@@ -46,10 +45,10 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            return StartCoroutineNamed((IEnumerator)m.Invoke(this, Messages.NoArgs), methodName);
+            return StartCoroutineNamed((IEnumerator)m.Invoke(this, Messages.NoArgs));
         }
 
-        Coroutine StartCoroutineNamed(IEnumerator routine, string methodName)
+        Coroutine StartCoroutineNamed(IEnumerator routine)
         {
             if (routine == null)
             {
@@ -60,41 +59,10 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            Coroutine co = new Coroutine(this, routine, methodName);
+            Coroutine co = new Coroutine(routine);
             coroutines.Add(co);
             co.Advance();
             return co;
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && ReferenceEquals(routine.owner, this))
-            {
-                routine.Stop();
-                coroutines.Remove(routine);
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (ReferenceEquals(co.routine, routine))
-                {
-                    StopCoroutine(co);
-                }
-            }
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (co.methodName == methodName)
-                {
-                    StopCoroutine(co);
-                }
-            }
         }
 
         public void StopAllCoroutines()
@@ -126,17 +94,12 @@ namespace UnityEngine
                 Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
                 return;
             }
-            invokes.Add(new InvokeEntry { methodName = methodName, method = m, due = Time.timeAsDouble + time, rate = repeatRate });
+            invokes.Add(new InvokeEntry { method = m, due = Time.timeAsDouble + time, rate = repeatRate });
         }
 
         public void CancelInvoke()
         {
             invokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            invokes.RemoveAll(e => e.methodName == methodName);
         }
 
         // Runs the invokes that are due (each at most once per frame).
@@ -165,7 +128,7 @@ namespace UnityEngine
         }
 
         // Advances this behaviour's coroutines whose wait is over.
-        internal void RunCoroutines(bool endOfFrame)
+        internal void RunCoroutines()
         {
             if (coroutines.Count == 0)
             {
@@ -177,7 +140,7 @@ namespace UnityEngine
                 {
                     return;
                 }
-                if (!co.done && co.IsReady(endOfFrame))
+                if (!co.done && co.IsReady())
                 {
                     co.Advance();
                 }
@@ -190,33 +153,22 @@ namespace UnityEngine
 
         internal sealed class InvokeEntry
         {
-            public string methodName;
             public MethodInfo method;
             public double due;
             public float rate;
         }
     }
 
-    public class YieldInstruction
+    public sealed class Coroutine
     {
-    }
-
-    public sealed class Coroutine : YieldInstruction
-    {
-        internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
-        internal readonly string methodName;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         object waitingOn;
         int waitFrame;
         double resumeAt;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(IEnumerator routine)
         {
-            this.owner = owner;
-            this.routine = routine;
-            this.methodName = methodName;
             stack.Push(routine);
         }
 
@@ -226,24 +178,12 @@ namespace UnityEngine
             stack.Clear();
         }
 
-        internal bool IsReady(bool endOfFrame)
+        internal bool IsReady()
         {
             object w = waitingOn;
-            if (w is WaitForEndOfFrame)
-            {
-                return endOfFrame;
-            }
-            if (endOfFrame)
-            {
-                return false;
-            }
             if (w is WaitForSeconds)
             {
                 return Time.timeAsDouble >= resumeAt;
-            }
-            if (w is Coroutine other)
-            {
-                return other.done;
             }
             return Time.frameCount > waitFrame;
         }
@@ -279,7 +219,7 @@ namespace UnityEngine
                     continue;
                 }
                 object y = top.Current;
-                // Nested routines and CustomYieldInstructions (WaitUntil, WaitForSecondsRealtime...) run inline.
+                // Nested routines run inline.
                 if (y is IEnumerator nested)
                 {
                     stack.Push(nested);
@@ -296,69 +236,13 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
         public WaitForSeconds(float seconds)
         {
             this.seconds = seconds;
-        }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-
-        public object Current
-        {
-            get { return null; }
-        }
-
-        public bool MoveNext()
-        {
-            return keepWaiting;
-        }
-
-        public void Reset()
-        {
-        }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double waitUntil = -1;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitTime = time;
-        }
-
-        public float waitTime { get; set; }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (waitUntil < 0)
-                {
-                    waitUntil = Time.unscaledTimeAsDouble + waitTime;
-                }
-                if (Time.unscaledTimeAsDouble < waitUntil)
-                {
-                    return true;
-                }
-                waitUntil = -1;
-                return false;
-            }
         }
     }
 

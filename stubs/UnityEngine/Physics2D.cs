@@ -9,31 +9,17 @@ namespace UnityEngine
     public enum RigidbodyType2D
     {
         Dynamic = 0,
-        Kinematic = 1,
-        Static = 2
-    }
-
-    public enum ForceMode2D
-    {
-        Force = 0,
-        Impulse = 1
+        Kinematic = 1
     }
 
     public abstract class Collider2D : Behaviour
     {
         [SerializeField] bool m_IsTrigger;
-        [SerializeField] Vector2 m_Offset;
 
         public bool isTrigger
         {
             get { return m_IsTrigger; }
             set { m_IsTrigger = value; }
-        }
-
-        public Vector2 offset
-        {
-            get { return m_Offset; }
-            set { m_Offset = value; }
         }
 
         public Rigidbody2D attachedRigidbody
@@ -55,7 +41,7 @@ namespace UnityEngine
 
         internal Vector2 WorldCenter()
         {
-            return transform.TransformPoint(new Vector3(m_Offset.x, m_Offset.y, 0f));
+            return transform.position;
         }
 
         // A circle (radius > 0) or an oriented box (half size and angle) in world space.
@@ -137,21 +123,13 @@ namespace UnityEngine
     {
         [SerializeField] RigidbodyType2D m_BodyType = RigidbodyType2D.Dynamic;
         [SerializeField] float m_GravityScale = 1f;
-        [SerializeField] bool m_Simulated = true;
         [SerializeField] Vector2 m_Velocity;
         [NonSerialized] Vector2 force;
 
         public RigidbodyType2D bodyType
         {
             get { return m_BodyType; }
-            set
-            {
-                m_BodyType = value;
-                if (value == RigidbodyType2D.Static)
-                {
-                    m_Velocity = Vector2.zero;
-                }
-            }
+            set { m_BodyType = value; }
         }
 
         public float gravityScale
@@ -160,40 +138,9 @@ namespace UnityEngine
             set { m_GravityScale = value; }
         }
 
-        public bool simulated
-        {
-            get { return m_Simulated; }
-            set { m_Simulated = value; }
-        }
-
-        public Vector2 velocity
-        {
-            get { return m_Velocity; }
-            set { m_Velocity = value; }
-        }
-
-        public Vector2 position
-        {
-            get { return transform.position; }
-            set { transform.position = new Vector3(value.x, value.y, transform.position.z); }
-        }
-
         public void AddForce(Vector2 f)
         {
-            AddForce(f, ForceMode2D.Force);
-        }
-
-        public void AddForce(Vector2 f, ForceMode2D mode)
-        {
-            if (m_BodyType != RigidbodyType2D.Dynamic)
-            {
-                return;
-            }
-            if (mode == ForceMode2D.Impulse)
-            {
-                m_Velocity += f;
-            }
-            else
+            if (m_BodyType == RigidbodyType2D.Dynamic)
             {
                 force += f;
             }
@@ -207,7 +154,7 @@ namespace UnityEngine
         // One physics step: forces and gravity change a dynamic body's velocity, then it moves.
         internal void Integrate(float dt)
         {
-            if (!m_Simulated || m_BodyType == RigidbodyType2D.Static || !m_GameObject.activeInHierarchy)
+            if (!m_GameObject.activeInHierarchy)
             {
                 force = Vector2.zero;
                 return;
@@ -228,13 +175,7 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform
-        {
-            get { return ReferenceEquals(collider, null) ? null : collider.transform; }
-        }
-
     }
 
     public static class Physics2D
@@ -250,7 +191,7 @@ namespace UnityEngine
         }
 
         // Every collider the ray crosses within distance, nearest first (a ray starting inside hits at 0).
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity)
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance)
         {
             List<RaycastHit2D> hits = new List<RaycastHit2D>();
             Vector2 dir = direction.normalized;
@@ -271,7 +212,6 @@ namespace UnityEngine
                     hits.Add(new RaycastHit2D
                     {
                         collider = c,
-                        point = origin + dir * t,
                         distance = t
                     });
                 }

@@ -17,12 +17,6 @@ namespace UnityEngine
             set { m_Orthographic = value; }
         }
 
-        public float orthographicSize
-        {
-            get { return m_OrthographicSize; }
-            set { m_OrthographicSize = value; }
-        }
-
         // The first enabled camera on an active object tagged MainCamera.
         public static Camera main
         {
@@ -69,26 +63,12 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField] bool m_Enabled = true;
-        [SerializeField] Material m_Material;
-        [SerializeField] int m_SortingOrder;
         [SerializeField] string m_SortingLayerName = "Default";
 
         public bool enabled
         {
             get { return m_Enabled; }
             set { m_Enabled = value; }
-        }
-
-        public Material material
-        {
-            get { return m_Material; }
-            set { m_Material = value; }
-        }
-
-        public int sortingOrder
-        {
-            get { return m_SortingOrder; }
-            set { m_SortingOrder = value; }
         }
 
         public string sortingLayerName
@@ -102,7 +82,6 @@ namespace UnityEngine
     {
         [SerializeField] Sprite m_Sprite;
         [SerializeField] Color m_Color = Color.white;
-        [SerializeField] bool m_FlipX;
 
         public Sprite sprite
         {
@@ -115,13 +94,6 @@ namespace UnityEngine
             get { return m_Color; }
             set { m_Color = value; }
         }
-
-        public bool flipX
-        {
-            get { return m_FlipX; }
-            set { m_FlipX = value; }
-        }
-
     }
 
     public class TrailRenderer : Renderer
@@ -161,9 +133,6 @@ namespace UnityEngine
     {
         [SerializeField] float m_StartSize = 1f;
         [SerializeField] float m_GravityModifier;
-        [SerializeField] bool m_PlayOnAwake = true;
-        [NonSerialized] bool playing;
-        [NonSerialized] bool started;
 
         public float startSize
         {
@@ -175,23 +144,6 @@ namespace UnityEngine
         {
             get { return m_GravityModifier; }
             set { m_GravityModifier = value; }
-        }
-
-        public bool isPlaying
-        {
-            get { return playing || (m_PlayOnAwake && !started && gameObject.activeInHierarchy); }
-        }
-
-        public void Play()
-        {
-            started = true;
-            playing = true;
-        }
-
-        public void Stop()
-        {
-            started = true;
-            playing = false;
         }
 
     }
@@ -207,31 +159,16 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         [SerializeField] float m_Alpha = 1f;
-        [SerializeField] bool m_Interactable = true;
-        [SerializeField] bool m_BlocksRaycasts = true;
 
         public float alpha
         {
             get { return m_Alpha; }
             set { m_Alpha = Mathf.Clamp01(value); }
         }
-
-        public bool interactable
-        {
-            get { return m_Interactable; }
-            set { m_Interactable = value; }
-        }
-
-        public bool blocksRaycasts
-        {
-            get { return m_BlocksRaycasts; }
-            set { m_BlocksRaycasts = value; }
-        }
     }
 
     public struct UIVertex
     {
-        public Vector3 position;
         public Color32 color;
     }
 

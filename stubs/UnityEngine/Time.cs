@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         static double now;
         static double unscaledNow;
-        static double fixedNow;
         static float frameDelta;
         static float unscaledFrameDelta;
         static float scale = 1f;
@@ -30,11 +29,6 @@ namespace UnityEngine
             get { return unscaledFrameDelta; }
         }
 
-        public static float time
-        {
-            get { return inFixedStep ? (float)fixedNow : (float)now; }
-        }
-
         public static double timeAsDouble
         {
             get { return now; }
@@ -48,16 +42,6 @@ namespace UnityEngine
         public static double unscaledTimeAsDouble
         {
             get { return unscaledNow; }
-        }
-
-        public static float fixedTime
-        {
-            get { return (float)fixedNow; }
-        }
-
-        public static float realtimeSinceStartup
-        {
-            get { return (float)unscaledNow; }
         }
 
         public static float timeScale
@@ -77,7 +61,6 @@ namespace UnityEngine
 
         internal static void BeginFixedStep()
         {
-            fixedNow += fixedDeltaTime;
             inFixedStep = true;
         }
 
@@ -90,7 +73,6 @@ namespace UnityEngine
         {
             now = 0;
             unscaledNow = 0;
-            fixedNow = 0;
             frameDelta = 0f;
             unscaledFrameDelta = 0f;
             scale = 1f;
@@ -102,48 +84,20 @@ namespace UnityEngine
 
     public enum SystemLanguage
     {
-        Afrikaans = 0,
         Arabic = 1,
-        Basque = 2,
-        Belarusian = 3,
-        Bulgarian = 4,
-        Catalan = 5,
         Chinese = 6,
-        Czech = 7,
-        Danish = 8,
-        Dutch = 9,
         English = 10,
-        Estonian = 11,
-        Faroese = 12,
-        Finnish = 13,
         French = 14,
         German = 15,
-        Greek = 16,
-        Hebrew = 17,
-        Icelandic = 19,
         Indonesian = 20,
-        Italian = 21,
         Japanese = 22,
         Korean = 23,
-        Latvian = 24,
-        Lithuanian = 25,
-        Norwegian = 26,
-        Polish = 27,
         Portuguese = 28,
-        Romanian = 29,
         Russian = 30,
-        SerboCroatian = 31,
-        Slovak = 32,
-        Slovenian = 33,
         Spanish = 34,
-        Swedish = 35,
-        Thai = 36,
-        Turkish = 37,
-        Ukrainian = 38,
         Vietnamese = 39,
         ChineseSimplified = 40,
         ChineseTraditional = 41,
-        Hungarian = 18,
         Unknown = 42
     }
 
@@ -174,48 +128,16 @@ namespace UnityEngine
             }
             switch (culture.TwoLetterISOLanguageName)
             {
-                case "af": return SystemLanguage.Afrikaans;
                 case "ar": return SystemLanguage.Arabic;
-                case "eu": return SystemLanguage.Basque;
-                case "be": return SystemLanguage.Belarusian;
-                case "bg": return SystemLanguage.Bulgarian;
-                case "ca": return SystemLanguage.Catalan;
-                case "cs": return SystemLanguage.Czech;
-                case "da": return SystemLanguage.Danish;
-                case "nl": return SystemLanguage.Dutch;
                 case "en": return SystemLanguage.English;
-                case "et": return SystemLanguage.Estonian;
-                case "fo": return SystemLanguage.Faroese;
-                case "fi": return SystemLanguage.Finnish;
                 case "fr": return SystemLanguage.French;
                 case "de": return SystemLanguage.German;
-                case "el": return SystemLanguage.Greek;
-                case "he": return SystemLanguage.Hebrew;
-                case "hu": return SystemLanguage.Hungarian;
-                case "is": return SystemLanguage.Icelandic;
                 case "id": return SystemLanguage.Indonesian;
-                case "it": return SystemLanguage.Italian;
                 case "ja": return SystemLanguage.Japanese;
                 case "ko": return SystemLanguage.Korean;
-                case "lv": return SystemLanguage.Latvian;
-                case "lt": return SystemLanguage.Lithuanian;
-                case "nb":
-                case "nn":
-                case "no": return SystemLanguage.Norwegian;
-                case "pl": return SystemLanguage.Polish;
                 case "pt": return SystemLanguage.Portuguese;
-                case "ro": return SystemLanguage.Romanian;
                 case "ru": return SystemLanguage.Russian;
-                case "hr":
-                case "sr":
-                case "bs": return SystemLanguage.SerboCroatian;
-                case "sk": return SystemLanguage.Slovak;
-                case "sl": return SystemLanguage.Slovenian;
                 case "es": return SystemLanguage.Spanish;
-                case "sv": return SystemLanguage.Swedish;
-                case "th": return SystemLanguage.Thai;
-                case "tr": return SystemLanguage.Turkish;
-                case "uk": return SystemLanguage.Ukrainian;
                 case "vi": return SystemLanguage.Vietnamese;
                 default: return SystemLanguage.Unknown;
             }
@@ -256,54 +178,14 @@ namespace UnityEngine
             Console.WriteLine(Text(message));
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Log(string.Format(format, args));
-        }
-
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine("Warning: " + Text(message));
-        }
-
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            LogWarning(string.Format(format, args));
-        }
-
         public static void LogError(object message)
         {
             Console.WriteLine("Error: " + Text(message));
         }
 
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
-        }
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            LogError(string.Format(format, args));
-        }
-
         public static void LogException(Exception exception)
         {
             Console.WriteLine("Exception: " + exception);
-        }
-
-        public static void LogException(Exception exception, Object context)
-        {
-            LogException(exception);
         }
 
         static string Text(object message)

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Transform and RectTransform: local position/rotation/scale in a
 // parent chain, world values derived from it, child look-up by path, and Space.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,7 +11,7 @@ namespace UnityEngine
         Self = 1
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [SerializeField] Vector3 m_LocalPosition = Vector3.zero;
         [SerializeField] Quaternion m_LocalRotation = Quaternion.identity;
@@ -156,11 +155,6 @@ namespace UnityEngine
             list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
         }
 
-        public IEnumerator GetEnumerator()
-        {
-            return childList.ToArray().GetEnumerator();
-        }
-
         // ---- local and world values ----
 
         public Vector3 localPosition
@@ -248,16 +242,6 @@ namespace UnityEngine
             position += relativeTo == Space.World ? translation : TransformDirection(translation);
         }
 
-        public void Translate(float x, float y, float z)
-        {
-            Translate(new Vector3(x, y, z), Space.Self);
-        }
-
-        public void Translate(float x, float y, float z, Space relativeTo)
-        {
-            Translate(new Vector3(x, y, z), relativeTo);
-        }
-
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
@@ -280,12 +264,6 @@ namespace UnityEngine
         {
             get { return localPosition; }
             set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
-
-        public Vector2 sizeDelta
-        {
-            get { return m_SizeDelta; }
-            set { m_SizeDelta = value; }
         }
 
         public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)

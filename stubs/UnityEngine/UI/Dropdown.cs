@@ -16,10 +16,6 @@ namespace UnityEngine.UI
         {
             public string text;
 
-            public OptionData()
-            {
-            }
-
             public OptionData(string text)
             {
                 this.text = text;

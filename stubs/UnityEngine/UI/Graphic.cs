@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI graphics (Graphic, MaskableGraphic, Text, Image): what they show is kept
+// Stand-in for Unity's UI graphics (Graphic, Text, Image): what they show is kept
 // as state (text, sprite, colour, material, fill); nothing is drawn.
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -9,26 +9,19 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public Material material;
-        public bool raycastTarget = true;
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-    }
-
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         public string text = string.Empty;
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         public enum Type
         {
             Simple,
-            Sliced,
-            Tiled,
-            Filled
+            Sliced
         }
 
         public Sprite sprite;

@@ -12,7 +12,6 @@ namespace UnityEngine.UI
         {
             None,
             ColorTint,
-            SpriteSwap,
             Animation
         }
 

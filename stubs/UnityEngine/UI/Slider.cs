@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI Slider: value kept within minValue..maxValue (rounded when wholeNumbers),
+// Stand-in for Unity's UI Slider: value kept within m_MinValue..maxValue (rounded when m_WholeNumbers),
 // onValueChanged raised when it changes. No handle is drawn or dragged.
 using UnityEngine;
 using UnityEngine.Events;
@@ -25,32 +25,12 @@ namespace UnityEngine.UI
         [SerializeField]
         private float m_Value;
 
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set
-            {
-                m_MinValue = value;
-                SetValue(m_Value, true);
-            }
-        }
-
         public float maxValue
         {
             get { return m_MaxValue; }
             set
             {
                 m_MaxValue = value;
-                SetValue(m_Value, true);
-            }
-        }
-
-        public bool wholeNumbers
-        {
-            get { return m_WholeNumbers; }
-            set
-            {
-                m_WholeNumbers = value;
                 SetValue(m_Value, true);
             }
         }

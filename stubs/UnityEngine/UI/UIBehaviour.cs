@@ -13,11 +13,7 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public class BaseEventData
-    {
-    }
-
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
     }
 }
