@@ -147,6 +147,7 @@ public class MenuPanelTests : GameTest
     public void OfflineEarningsOpenDayEarningsWhoseButtonsPayOnceOrThreeTimesAfterTheAd()
     {
         // Thirty minutes away: 30 stamina and min(3 * 3000, 3 * 108000) = 9000 coins at level 1.
+        WaitIfTheMinuteEndsSoon();
         int away = MyTool.GetUnixStartToNowTimeTotalMinutes() - 30;
         MainPanel main = StartMenu(s => { s.TimestampMinutes = away; s.PhysicalPower.Value = 10; });
         Assert.Equal(40L, Save.PhysicalPower.Value);

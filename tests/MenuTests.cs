@@ -12,6 +12,7 @@ public class MenuTests : GameTest
     // A save written before the program starts, as a previous session would have left it.
     static SaveMapping Saved(long coins, long diamonds = 0, int level = 1)
     {
+        TestHost.WaitIfTheMinuteEndsSoon();
         SaveMapping save = new SaveMapping { TimestampMinutes = MyTool.GetUnixStartToNowTimeTotalMinutes() };
         save.GoldCoin.Value = coins;
         save.Diamond.Value = diamonds;

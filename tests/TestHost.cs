@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 using QFramework;
 using QFramework.Example;
 using UnityEngine;
@@ -20,6 +21,17 @@ public static class TestHost
         UnityEngine.Random.InitState(0);
         CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "planeshooter-test-" + Path.GetRandomFileName() + ".json");
+    }
+
+    // The program counts minutes away on the real clock: when this minute ends within two seconds,
+    // waits for the next one, so a save written now and read at start sees the same minute.
+    public static void WaitIfTheMinuteEndsSoon()
+    {
+        long left = TimeSpan.TicksPerMinute - DateTime.UtcNow.Ticks % TimeSpan.TicksPerMinute;
+        if (left < 2 * TimeSpan.TicksPerSecond)
+        {
+            Thread.Sleep(TimeSpan.FromTicks(left + TimeSpan.TicksPerSecond / 10));
+        }
     }
 
     // Writes the save (when given), starts the scene and runs past the logo to the main menu.

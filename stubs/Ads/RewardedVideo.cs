@@ -1,5 +1,6 @@
 // Stand-in for the rewarded-video ad service (the game shipped with an ad SDK, of which only
-// Together.TGSDKVersion remains): "plays" the video and reports it watched after Seconds of frame time.
+// Together.TGSDKVersion remains): "plays" the video and reports it watched after Seconds of
+// unscaled frame time.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -10,63 +10,45 @@ namespace DG.Tweening
     {
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
         {
-            Vector3 start = default(Vector3);
-            return new Tweener(target, duration,
-                () => start = target.position,
-                k => target.position = LerpVector(start, endValue, k));
+            return To(target, () => target.position, v => target.position = v, endValue, duration);
         }
 
         public static Tweener DOMoveY(this Transform target, float endValue, float duration)
         {
-            float start = 0;
-            return new Tweener(target, duration,
-                () => start = target.position.y,
-                k =>
-                {
-                    Vector3 p = target.position;
-                    target.position = new Vector3(p.x, LerpFloat(start, endValue, k), p.z);
-                });
+            return To(target, () => target.position.y, y =>
+            {
+                Vector3 p = target.position;
+                target.position = new Vector3(p.x, y, p.z);
+            }, endValue, duration);
         }
 
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
         {
-            Vector3 start = default(Vector3);
-            return new Tweener(target, duration,
-                () => start = target.localPosition,
-                k => target.localPosition = LerpVector(start, endValue, k));
+            return To(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
         }
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
         {
-            float start = 0;
-            return new Tweener(target, duration,
-                () => start = target.localPosition.x,
-                k =>
-                {
-                    Vector3 p = target.localPosition;
-                    target.localPosition = new Vector3(LerpFloat(start, endValue, k), p.y, p.z);
-                });
+            return To(target, () => target.localPosition.x, x =>
+            {
+                Vector3 p = target.localPosition;
+                target.localPosition = new Vector3(x, p.y, p.z);
+            }, endValue, duration);
         }
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
         {
-            float start = 0;
-            return new Tweener(target, duration,
-                () => start = target.localPosition.y,
-                k =>
-                {
-                    Vector3 p = target.localPosition;
-                    target.localPosition = new Vector3(p.x, LerpFloat(start, endValue, k), p.z);
-                });
+            return To(target, () => target.localPosition.y, y =>
+            {
+                Vector3 p = target.localPosition;
+                target.localPosition = new Vector3(p.x, y, p.z);
+            }, endValue, duration);
         }
 
         public static Tweener DOScale(this Transform target, float endValue, float duration)
         {
-            Vector3 start = default(Vector3);
-            Vector3 end = new Vector3(endValue, endValue, endValue);
-            return new Tweener(target, duration,
-                () => start = target.localScale,
-                k => target.localScale = LerpVector(start, end, k));
+            return To(target, () => target.localScale, v => target.localScale = v,
+                new Vector3(endValue, endValue, endValue), duration);
         }
 
         // Turns each Euler axis the short way round (within 180 degrees) to the end angles.
@@ -149,41 +131,42 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
         {
-            float start = 0;
-            return new Tweener(target, duration,
-                () => start = target.alpha,
-                k => target.alpha = LerpFloat(start, endValue, k));
+            return To(target, () => target.alpha, a => target.alpha = a, endValue, duration);
         }
 
         public static Tweener DOFade(this Image target, float endValue, float duration)
         {
-            float start = 0;
-            return new Tweener(target, duration,
-                () => start = target.color.a,
-                k =>
-                {
-                    Color c = target.color;
-                    c.a = LerpFloat(start, endValue, k);
-                    target.color = c;
-                });
+            return FadeColor(target, endValue, duration);
         }
 
         public static Tweener DOFade(this Text target, float endValue, float duration)
         {
-            float start = 0;
-            return new Tweener(target, duration,
-                () => start = target.color.a,
-                k =>
-                {
-                    Color c = target.color;
-                    c.a = LerpFloat(start, endValue, k);
-                    target.color = c;
-                });
+            return FadeColor(target, endValue, duration);
         }
 
-        private static float LerpFloat(float a, float b, float k)
+        private static Tweener FadeColor(Graphic target, float endValue, float duration)
         {
-            return a + (b - a) * k;
+            return To(target, () => target.color.a, a =>
+            {
+                Color c = target.color;
+                c.a = a;
+                target.color = c;
+            }, endValue, duration);
+        }
+
+        // A tween from the value read when it first plays to endValue.
+        private static Tweener To(UnityEngine.Object target, Func<float> getter, Action<float> setter,
+            float endValue, float duration)
+        {
+            float start = 0;
+            return new Tweener(target, duration, () => start = getter(), k => setter(start + (endValue - start) * k));
+        }
+
+        private static Tweener To(UnityEngine.Object target, Func<Vector3> getter, Action<Vector3> setter,
+            Vector3 endValue, float duration)
+        {
+            Vector3 start = default(Vector3);
+            return new Tweener(target, duration, () => start = getter(), k => setter(LerpVector(start, endValue, k)));
         }
 
         private static Vector3 LerpVector(Vector3 a, Vector3 b, float k)

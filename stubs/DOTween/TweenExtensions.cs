@@ -1,42 +1,38 @@
 // Stand-in for DOTween's TweenSettingsExtensions and TweenExtensions (DG.Tweening): the settings
 // chained on a new tween (ease, callbacks, auto-kill) and the controls used on a live one.
+using System;
+
 namespace DG.Tweening
 {
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween
         {
-            if (t.active)
-            {
-                t.easeType = ease;
-            }
-            return t;
+            return IfActive(t, x => x.easeType = ease);
         }
 
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween
         {
-            if (t.active)
-            {
-                t.autoKill = autoKillOnCompletion;
-            }
-            return t;
+            return IfActive(t, x => x.autoKill = autoKillOnCompletion);
         }
 
         // Each On* call replaces the callback set before.
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {
-            if (t.active)
-            {
-                t.onComplete = action;
-            }
-            return t;
+            return IfActive(t, x => x.onComplete = action);
         }
 
         public static T OnRewind<T>(this T t, TweenCallback action) where T : Tween
         {
+            return IfActive(t, x => x.onRewind = action);
+        }
+
+        // As in DOTween, settings on a killed tween change nothing.
+        private static T IfActive<T>(T t, Action<T> set) where T : Tween
+        {
             if (t.active)
             {
-                t.onRewind = action;
+                set(t);
             }
             return t;
         }

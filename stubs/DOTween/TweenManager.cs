@@ -35,8 +35,7 @@ namespace DG.Tweening.Core
                 if (tween.TargetLost)
                 {
                     // Like DOTween's safe mode: a tween whose target is gone dies silently.
-                    tween.active = false;
-                    tween.isPlaying = false;
+                    tween.Die();
                     continue;
                 }
                 if (tween.isPlaying)
@@ -51,8 +50,7 @@ namespace DG.Tweening.Core
         {
             foreach (Tween tween in tweens)
             {
-                tween.active = false;
-                tween.isPlaying = false;
+                tween.Die();
             }
             tweens.Clear();
         }

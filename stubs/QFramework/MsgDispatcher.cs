@@ -16,53 +16,79 @@ namespace QFramework
 
     public static class MsgDispatcher
     {
-        private class Handler
-        {
-            public IMsgReceiver Receiver;
-            public Action<object[]> Callback;
-        }
-
-        private static readonly Dictionary<string, List<Handler>> mHandlers = new Dictionary<string, List<Handler>>();
-
-        static MsgDispatcher()
-        {
-            EngineHost.OnReset += () => mHandlers.Clear();
-        }
+        private static readonly ReceiverTable<string, Action<object[]>> mHandlers = new ReceiverTable<string, Action<object[]>>();
 
         public static void RegisterLogicMsg(this IMsgReceiver self, string msgName, Action<object[]> callback)
         {
-            if (!mHandlers.TryGetValue(msgName, out List<Handler> handlers))
-            {
-                handlers = new List<Handler>();
-                mHandlers[msgName] = handlers;
-            }
-            // The same receiver and callback are registered only once.
-            if (handlers.Exists(h => h.Receiver == self && h.Callback == callback))
-            {
-                return;
-            }
-            handlers.Add(new Handler { Receiver = self, Callback = callback });
+            mHandlers.Register(msgName, self, callback);
         }
 
         public static void SendLogicMsg(this IMsgSender sender, string msgName, params object[] args)
         {
-            if (!mHandlers.TryGetValue(msgName, out List<Handler> handlers))
+            mHandlers.Send(msgName, callback => callback(args));
+        }
+    }
+
+    /// <summary>
+    /// Callbacks by message key in registration order, each owner and callback once; cleared on
+    /// EngineHost.OnReset. A send skips a callback removed while it runs and drops one whose Unity
+    /// owner was destroyed.
+    /// </summary>
+    internal class ReceiverTable<TKey, TCallback> where TCallback : Delegate
+    {
+        private class Entry
+        {
+            public object Owner;
+            public TCallback Callback;
+        }
+
+        private readonly Dictionary<TKey, List<Entry>> mTable = new Dictionary<TKey, List<Entry>>();
+
+        public ReceiverTable()
+        {
+            EngineHost.OnReset += mTable.Clear;
+        }
+
+        public void Register(TKey key, object owner, TCallback callback)
+        {
+            if (!mTable.TryGetValue(key, out List<Entry> entries))
+            {
+                entries = new List<Entry>();
+                mTable[key] = entries;
+            }
+            if (!entries.Exists(e => e.Owner == owner && Equals(e.Callback, callback)))
+            {
+                entries.Add(new Entry { Owner = owner, Callback = callback });
+            }
+        }
+
+        /// <summary>Removes the owner's callback for the key; with no callback, every callback of the owner.</summary>
+        public void UnRegister(TKey key, object owner, TCallback callback)
+        {
+            if (mTable.TryGetValue(key, out List<Entry> entries))
+            {
+                entries.RemoveAll(e => e.Owner == owner && (callback == null || Equals(e.Callback, callback)));
+            }
+        }
+
+        public void Send(TKey key, Action<TCallback> invoke)
+        {
+            if (!mTable.TryGetValue(key, out List<Entry> entries))
             {
                 return;
             }
-            foreach (Handler handler in handlers.ToArray())
+            foreach (Entry entry in entries.ToArray())
             {
-                // A callback run earlier in this loop may have unregistered this one.
-                if (!handlers.Contains(handler))
+                if (!entries.Contains(entry))
                 {
                     continue;
                 }
-                if (handler.Receiver is UnityEngine.Object unityObject && unityObject == null)
+                if (entry.Owner is UnityEngine.Object unityObject && unityObject == null)
                 {
-                    handlers.Remove(handler);
+                    entries.Remove(entry);
                     continue;
                 }
-                handler.Callback(args);
+                invoke(entry.Callback);
             }
         }
     }

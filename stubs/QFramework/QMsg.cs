@@ -22,73 +22,10 @@ namespace QFramework
     {
     }
 
-    /// <summary>
-    /// The one table behind every manager: event id -> (owner, callback) in registration order.
-    /// </summary>
-    internal static class QMsgCenter
-    {
-        private class Entry
-        {
-            public object Owner;
-            public OnEvent Callback;
-        }
-
-        private static readonly Dictionary<int, List<Entry>> mTable = new Dictionary<int, List<Entry>>();
-
-        static QMsgCenter()
-        {
-            EngineHost.OnReset += () => mTable.Clear();
-        }
-
-        public static void Register(int eventId, object owner, OnEvent callback)
-        {
-            if (!mTable.TryGetValue(eventId, out List<Entry> entries))
-            {
-                entries = new List<Entry>();
-                mTable[eventId] = entries;
-            }
-            if (entries.Exists(e => e.Owner == owner && e.Callback == callback))
-            {
-                return;
-            }
-            entries.Add(new Entry { Owner = owner, Callback = callback });
-        }
-
-        /// <summary>
-        /// Removes the owner's callback for the id; with no callback, every callback of the owner.
-        /// </summary>
-        public static void UnRegister(int eventId, object owner, OnEvent callback)
-        {
-            if (mTable.TryGetValue(eventId, out List<Entry> entries))
-            {
-                entries.RemoveAll(e => e.Owner == owner && (callback == null || e.Callback == callback));
-            }
-        }
-
-        public static void Send(int eventId, QMsg msg)
-        {
-            if (!mTable.TryGetValue(eventId, out List<Entry> entries))
-            {
-                return;
-            }
-            foreach (Entry entry in entries.ToArray())
-            {
-                if (!entries.Contains(entry))
-                {
-                    continue;
-                }
-                if (entry.Owner is UnityEngine.Object unityObject && unityObject == null)
-                {
-                    entries.Remove(entry);
-                    continue;
-                }
-                entry.Callback(eventId, new object[] { msg });
-            }
-        }
-    }
-
     public abstract class QMonoBehaviour : MonoBehaviour
     {
+        /// <summary>The one table behind every behaviour and manager: event id -> (owner, callback).</summary>
+        internal static readonly ReceiverTable<int, OnEvent> mEventTable = new ReceiverTable<int, OnEvent>();
         private readonly List<int> mCachedEventIds = new List<int>();
 
         public abstract IManager Manager { get; }
@@ -118,7 +55,7 @@ namespace QFramework
             {
                 mCachedEventIds.Add(id);
             }
-            QMsgCenter.Register(id, this, Process);
+            mEventTable.Register(id, this, Process);
         }
 
         public void SendEvent<T>(T eventId) where T : IConvertible
@@ -128,7 +65,7 @@ namespace QFramework
 
         public void SendMsg(QMsg msg)
         {
-            QMsgCenter.Send(msg.EventID, msg);
+            mEventTable.Send(msg.EventID, callback => callback(msg.EventID, msg));
         }
 
         public virtual void Show()
@@ -156,7 +93,7 @@ namespace QFramework
             OnBeforeDestroy();
             foreach (int id in mCachedEventIds)
             {
-                QMsgCenter.UnRegister(id, this, null);
+                mEventTable.UnRegister(id, this, null);
             }
             mCachedEventIds.Clear();
         }
@@ -181,12 +118,12 @@ namespace QFramework
 
         public void RegisterEvent<T>(T msgId, OnEvent process) where T : IConvertible
         {
-            QMsgCenter.Register(Convert.ToInt32(msgId), this, process);
+            mEventTable.Register(Convert.ToInt32(msgId), this, process);
         }
 
         public void UnRegistEvent<T>(T msgEvent, OnEvent process) where T : IConvertible
         {
-            QMsgCenter.UnRegister(Convert.ToInt32(msgEvent), this, process);
+            mEventTable.UnRegister(Convert.ToInt32(msgEvent), this, process);
         }
     }
 }

@@ -143,35 +143,19 @@ return { wrap = wrap, newclass = newclass }
 
         public void RegFunction(string name, LuaCSFunction func)
         {
-            lua.RawGetInteger(LuaRegistry.Index, currentClassRef);
-            lua.PushString(name);
-            PushWrapped(func);
-            lua.RawSet(-3);
-            lua.Pop(1);
+            SetClassEntry(null, name, func);
         }
 
         public void RegVar(string name, LuaCSFunction get, LuaCSFunction set)
         {
-            lua.RawGetInteger(LuaRegistry.Index, currentClassRef);
             if (get != null)
             {
-                lua.PushString(".get");
-                lua.RawGet(-2);
-                lua.PushString(name);
-                PushWrapped(get);
-                lua.RawSet(-3);
-                lua.Pop(1);
+                SetClassEntry(".get", name, get);
             }
             if (set != null)
             {
-                lua.PushString(".set");
-                lua.RawGet(-2);
-                lua.PushString(name);
-                PushWrapped(set);
-                lua.RawSet(-3);
-                lua.Pop(1);
+                SetClassEntry(".set", name, set);
             }
-            lua.Pop(1);
         }
 
         public void EndClass()
@@ -292,6 +276,22 @@ return { wrap = wrap, newclass = newclass }
             int r = lua.Ref(LuaRegistry.Index);
             lua.Pop(1);
             return r;
+        }
+
+        // Sets key to the wrapped function in the current class table, or in its ".get"/".set" table.
+        void SetClassEntry(string accessors, string key, LuaCSFunction func)
+        {
+            lua.RawGetInteger(LuaRegistry.Index, currentClassRef);
+            if (accessors != null)
+            {
+                lua.PushString(accessors);
+                lua.RawGet(-2);
+                lua.Remove(-2);
+            }
+            lua.PushString(key);
+            PushWrapped(func);
+            lua.RawSet(-3);
+            lua.Pop(1);
         }
 
         void PushWrapped(LuaCSFunction func)

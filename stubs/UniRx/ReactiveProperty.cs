@@ -92,47 +92,29 @@ namespace UniRx
         }
     }
 
-    /// <summary>Read-only property fed by a source (see ToReadOnlyReactiveProperty).</summary>
+    /// <summary>Read-only view of a property fed by a source (see ToReadOnlyReactiveProperty).</summary>
     public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>
     {
-        private T value;
-        private bool hasValue;
-        private readonly ObserverList<T> observers = new ObserverList<T>();
+        private readonly ReactiveProperty<T> property;
 
         public ReadOnlyReactiveProperty(System.IObservable<T> source)
         {
-            source.Subscribe(new ActionObserver<T>(
-                OnSourceNext, observers.OnError, observers.OnCompleted));
-        }
-
-        private void OnSourceNext(T next)
-        {
-            if (hasValue && EqualityComparer<T>.Default.Equals(value, next))
-            {
-                return;
-            }
-            value = next;
-            hasValue = true;
-            observers.OnNext(next);
+            property = new ReactiveProperty<T>(source);
         }
 
         public T Value
         {
-            get { return value; }
+            get { return property.Value; }
         }
 
         public IDisposable Subscribe(System.IObserver<T> observer)
         {
-            if (hasValue)
-            {
-                observer.OnNext(value);
-            }
-            return observers.Add(observer);
+            return property.Subscribe(observer);
         }
 
         public override string ToString()
         {
-            return value == null ? "null" : value.ToString();
+            return property.ToString();
         }
     }
 

@@ -12,7 +12,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+        internal static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             if (!Object.IsAlive(original))
             {
@@ -43,7 +43,8 @@ namespace UnityEngine
             Transform t = rootClone.transform;
             if (!ReferenceEquals(parent, null))
             {
-                t.SetParent(parent, worldSpace && position == null);
+                // Under a parent the clone keeps its local values, as Unity's Instantiate(original, parent) does.
+                t.SetParent(parent, false);
             }
             if (position != null)
             {
@@ -55,7 +56,7 @@ namespace UnityEngine
             foreach (GameObject go in created)
             {
                 go.inScene = true;
-                EngineHost.RegisterObject(go);
+                EngineHost.sceneObjects.Add(go);
                 foreach (Component c in go.components)
                 {
                     c.OnRegister();

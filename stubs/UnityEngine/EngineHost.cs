@@ -54,25 +54,13 @@ namespace UnityEngine
                 {
                     fixedAccumulator -= Time.fixedDeltaTime;
                     Time.BeginFixedStep();
-                    foreach (MonoBehaviour mb in behaviours.ToArray())
-                    {
-                        if (mb.isOn && mb.started && !mb.m_Destroyed)
-                        {
-                            Messages.Send(mb, "FixedUpdate");
-                        }
-                    }
+                    SendToStarted("FixedUpdate");
                     Physics2D.Simulate(Time.fixedDeltaTime);
                     Time.EndFixedStep();
                 }
 
                 RunStarts();
-                foreach (MonoBehaviour mb in behaviours.ToArray())
-                {
-                    if (mb.isOn && mb.started && !mb.m_Destroyed)
-                    {
-                        Messages.Send(mb, "Update");
-                    }
-                }
+                SendToStarted("Update");
                 foreach (MonoBehaviour mb in behaviours.ToArray())
                 {
                     if (!mb.m_Destroyed)
@@ -82,13 +70,7 @@ namespace UnityEngine
                     }
                 }
                 OnUpdate?.Invoke();
-                foreach (MonoBehaviour mb in behaviours.ToArray())
-                {
-                    if (mb.isOn && mb.started && !mb.m_Destroyed)
-                    {
-                        Messages.Send(mb, "LateUpdate");
-                    }
-                }
+                SendToStarted("LateUpdate");
                 RunPendingDestroys();
                 if (pendingScene != null)
                 {
@@ -156,6 +138,18 @@ namespace UnityEngine
             }
         }
 
+        // A per-frame message to every enabled behaviour that has had its Start.
+        static void SendToStarted(string message)
+        {
+            foreach (MonoBehaviour mb in behaviours.ToArray())
+            {
+                if (mb.isOn && mb.started && !mb.m_Destroyed)
+                {
+                    Messages.Send(mb, message);
+                }
+            }
+        }
+
         static void Compact()
         {
             sceneObjects.RemoveAll(o => o.m_Destroyed);
@@ -166,16 +160,6 @@ namespace UnityEngine
         }
 
         // ---- objects ----
-
-        internal static void RegisterObject(GameObject go)
-        {
-            sceneObjects.Add(go);
-        }
-
-        internal static IReadOnlyList<GameObject> SceneObjectsSnapshot()
-        {
-            return sceneObjects;
-        }
 
         internal static IEnumerable<Object> FindLiveObjects(Type type)
         {
@@ -224,10 +208,9 @@ namespace UnityEngine
                 mb.isOn = true;
                 Messages.Send(mb, "OnEnable");
             }
-            else if (!shouldBeOn && mb.isOn)
+            else if (!shouldBeOn)
             {
-                mb.isOn = false;
-                Messages.Send(mb, "OnDisable");
+                SendDisable(mb);
             }
             if (!go.activeInHierarchy)
             {
@@ -315,24 +298,41 @@ namespace UnityEngine
 
         static void DestroyComponent(Component c)
         {
-            GameObject go = c.m_GameObject;
             if (c is MonoBehaviour mb)
             {
-                if (mb.isOn)
-                {
-                    mb.isOn = false;
-                    Messages.Send(mb, "OnDisable");
-                }
-                if (mb.awakened)
-                {
-                    Messages.Send(mb, "OnDestroy");
-                }
+                SendDisable(mb);
+                SendDestroy(mb);
+            }
+            MarkDestroyed(c);
+            c.m_GameObject.components.Remove(c);
+        }
+
+        static void SendDisable(MonoBehaviour mb)
+        {
+            if (mb.isOn)
+            {
+                mb.isOn = false;
+                Messages.Send(mb, "OnDisable");
+            }
+        }
+
+        // OnDestroy only reaches behaviours that had their Awake.
+        static void SendDestroy(MonoBehaviour mb)
+        {
+            if (mb.awakened)
+            {
+                Messages.Send(mb, "OnDestroy");
+            }
+        }
+
+        static void MarkDestroyed(Component c)
+        {
+            if (c is MonoBehaviour mb)
+            {
                 mb.StopAllCoroutines();
                 mb.CancelInvoke();
             }
             c.m_Destroyed = true;
-            c.OnUnregister();
-            go.components.Remove(c);
         }
 
         static void DestroyGameObject(GameObject root)
@@ -346,14 +346,14 @@ namespace UnityEngine
             {
                 go.destroying = true;
             }
+            // The whole tree is disabled first, then destroyed.
             foreach (GameObject go in tree)
             {
                 foreach (Component c in go.components.ToArray())
                 {
-                    if (c is MonoBehaviour mb && mb.isOn)
+                    if (c is MonoBehaviour mb)
                     {
-                        mb.isOn = false;
-                        Messages.Send(mb, "OnDisable");
+                        SendDisable(mb);
                     }
                 }
             }
@@ -361,9 +361,9 @@ namespace UnityEngine
             {
                 foreach (Component c in go.components.ToArray())
                 {
-                    if (c is MonoBehaviour mb && mb.awakened)
+                    if (c is MonoBehaviour mb)
                     {
-                        Messages.Send(mb, "OnDestroy");
+                        SendDestroy(mb);
                     }
                 }
             }
@@ -371,13 +371,7 @@ namespace UnityEngine
             {
                 foreach (Component c in go.components)
                 {
-                    if (c is MonoBehaviour mb)
-                    {
-                        mb.StopAllCoroutines();
-                        mb.CancelInvoke();
-                    }
-                    c.m_Destroyed = true;
-                    c.OnUnregister();
+                    MarkDestroyed(c);
                 }
                 go.m_Destroyed = true;
             }

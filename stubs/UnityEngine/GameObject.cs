@@ -38,7 +38,7 @@ namespace UnityEngine
             components.Add(m_Transform);
             if (inScene)
             {
-                EngineHost.RegisterObject(this);
+                EngineHost.sceneObjects.Add(this);
             }
         }
 
@@ -264,7 +264,7 @@ namespace UnityEngine
         {
             bool anchored = name.StartsWith("/");
             string[] parts = name.Trim('/').Split('/');
-            foreach (GameObject go in EngineHost.SceneObjectsSnapshot())
+            foreach (GameObject go in EngineHost.sceneObjects)
             {
                 if (go.m_Destroyed || !go.activeInHierarchy || go.name != parts[parts.Length - 1])
                 {
@@ -291,7 +291,7 @@ namespace UnityEngine
 
         public static GameObject FindWithTag(string tag)
         {
-            foreach (GameObject go in EngineHost.SceneObjectsSnapshot())
+            foreach (GameObject go in EngineHost.sceneObjects)
             {
                 if (!go.m_Destroyed && go.m_Tag == tag && go.activeInHierarchy)
                 {
@@ -338,12 +338,9 @@ namespace UnityEngine
             return m_GameObject.CompareTag(tag);
         }
 
-        // Called when the component joins the scene (engine lists such as colliders and cameras).
+        // Called when the component joins the scene (engine lists such as colliders and cameras;
+        // destroyed ones leave those lists at the end of the frame).
         internal virtual void OnRegister()
-        {
-        }
-
-        internal virtual void OnUnregister()
         {
         }
 

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.MonoBehaviour: Unity messages found by reflection, coroutines with the
-// WaitForSeconds, and Invoke/InvokeRepeating by method name.
+// Stand-in for UnityEngine.MonoBehaviour: Unity messages found by reflection, coroutines (yield null,
+// WaitForSeconds, nested routines), and Invoke/InvokeRepeating by method name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -163,7 +163,6 @@ namespace UnityEngine
     {
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
-        object waitingOn;
         int waitFrame;
         double resumeAt;
 
@@ -178,14 +177,10 @@ namespace UnityEngine
             stack.Clear();
         }
 
+        // Every wait lasts at least until the next frame; WaitForSeconds also until its time (scaled) is up.
         internal bool IsReady()
         {
-            object w = waitingOn;
-            if (w is WaitForSeconds)
-            {
-                return Time.timeAsDouble >= resumeAt;
-            }
-            return Time.frameCount > waitFrame;
+            return Time.frameCount > waitFrame && Time.timeAsDouble >= resumeAt;
         }
 
         // Runs the routine (and nested routines it yields) up to its next wait.
@@ -225,12 +220,8 @@ namespace UnityEngine
                     stack.Push(nested);
                     continue;
                 }
-                waitingOn = y;
                 waitFrame = Time.frameCount;
-                if (y is WaitForSeconds s)
-                {
-                    resumeAt = Time.timeAsDouble + s.seconds;
-                }
+                resumeAt = y is WaitForSeconds s ? Time.timeAsDouble + s.seconds : 0;
                 return;
             }
         }

@@ -78,17 +78,17 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            return (T)Cloner.Clone(original, null, false, null, null);
+            return (T)Cloner.Clone(original, null, null, null);
         }
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            return (T)Cloner.Clone(original, parent, false, null, null);
+            return (T)Cloner.Clone(original, parent, null, null);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return (T)Cloner.Clone(original, null, true, position, rotation);
+            return (T)Cloner.Clone(original, null, position, rotation);
         }
 
         // ---- Destroy ----

@@ -182,7 +182,7 @@ namespace UnityEngine
     {
         public static Vector2 gravity = new Vector2(0f, -9.81f);
 
-        static readonly Dictionary<long, KeyValuePair<Collider2D, Collider2D>> contacts = new Dictionary<long, KeyValuePair<Collider2D, Collider2D>>();
+        static Dictionary<long, KeyValuePair<Collider2D, Collider2D>> contacts = new Dictionary<long, KeyValuePair<Collider2D, Collider2D>>();
 
         internal static void ResetContacts()
         {
@@ -378,11 +378,7 @@ namespace UnityEngine
             {
                 (contacts.ContainsKey(pair.Key) ? stays : enters).Add(pair.Value);
             }
-            contacts.Clear();
-            foreach (KeyValuePair<long, KeyValuePair<Collider2D, Collider2D>> pair in now)
-            {
-                contacts[pair.Key] = pair.Value;
-            }
+            contacts = now;
 
             foreach (KeyValuePair<Collider2D, Collider2D> p in exits)
             {

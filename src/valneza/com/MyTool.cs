@@ -189,7 +189,7 @@ namespace valneza.com
         /// </summary>
         public static void LoadNextSceneLevel()
         {
-            SceneManager.LoadScene(SceneManager.GetActiveScene().name);
+            LoadCurrentSceneLevel();
         }
     }
 }

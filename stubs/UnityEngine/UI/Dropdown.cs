@@ -34,12 +34,12 @@ namespace UnityEngine.UI
             get { return m_Value; }
             set
             {
-                int newValue = System.Math.Max(0, System.Math.Min(value, options.Count - 1));
-                if (newValue == m_Value)
+                // As in Unity: no change without options; the event follows any other new value, even one clamped back.
+                if (value == m_Value || options.Count == 0)
                 {
                     return;
                 }
-                m_Value = newValue;
+                m_Value = Mathf.Clamp(value, 0, options.Count - 1);
                 onValueChanged.Invoke(m_Value);
             }
         }

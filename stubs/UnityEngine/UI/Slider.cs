@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI Slider: value kept within m_MinValue..maxValue (rounded when m_WholeNumbers),
+// Stand-in for Unity's UI Slider: value kept within m_MinValue..m_MaxValue (rounded when m_WholeNumbers),
 // onValueChanged raised when it changes. No handle is drawn or dragged.
 using UnityEngine;
 using UnityEngine.Events;
@@ -49,9 +49,7 @@ namespace UnityEngine.UI
 
         private void SetValue(float input, bool notify)
         {
-            float low = System.Math.Min(m_MinValue, m_MaxValue);
-            float high = System.Math.Max(m_MinValue, m_MaxValue);
-            float newValue = System.Math.Clamp(input, low, high);
+            float newValue = Mathf.Clamp(input, m_MinValue, m_MaxValue);
             if (m_WholeNumbers)
             {
                 newValue = System.MathF.Round(newValue);

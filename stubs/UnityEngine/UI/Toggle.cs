@@ -48,12 +48,10 @@ namespace UnityEngine.UI
             }
         }
 
+        // Joins its group again; a toggle that is on switches the others off, as in Unity.
         private void OnEnable()
         {
-            if (m_Group != null)
-            {
-                m_Group.RegisterToggle(this);
-            }
+            group = m_Group;
         }
 
         private void OnDisable()
