@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The device: starts the scene, then reads commands from standard input until it ends:
-/// wait SECONDS, click NAME, swipe DX DY, screen.
+/// wait SECONDS, click NAME [N], swipe DX DY, screen.
 /// </summary>
 public static class Program
 {
@@ -27,7 +27,7 @@ public static class Program
                     EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
                     break;
                 case "click":
-                    Click(words[1]);
+                    Click(words[1], words.Length > 2 ? int.Parse(words[2], CultureInfo.InvariantCulture) : 1);
                     break;
                 case "swipe":
                     Swipe(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
@@ -42,10 +42,15 @@ public static class Program
         }
     }
 
-    // A tap on the first active object of that name (a path with '/' works too).
-    public static void Click(string name)
+    // A tap on the n-th active object of that name in scene order, counted from 1 (a path with '/' works too for the first).
+    public static void Click(string name, int n = 1)
     {
         GameObject target = GameObject.Find(name);
+        if (n != 1)
+        {
+            GameObject[] named = Array.FindAll(UnityEngine.Object.FindObjectsOfType<GameObject>(), go => go.name == name);
+            target = n >= 1 && n <= named.Length ? named[n - 1] : null;
+        }
         Button button = target != null ? target.GetComponent<Button>() : null;
         Toggle toggle = target != null ? target.GetComponent<Toggle>() : null;
         if (button != null && button.isActiveAndEnabled)

@@ -1,5 +1,5 @@
 // Stand-in for Unity audio: AudioClip (a named placeholder), AudioListener and AudioSource, which plays nothing
-// but keeps its state and prints "[sound] <clip name>" to standard output when a clip starts.
+// but keeps its state and prints "[sound] <clip name>" to standard output when a clip starts at a volume above 0.
 using System;
 
 namespace UnityEngine
@@ -54,12 +54,15 @@ namespace UnityEngine
             }
             playing = true;
             paused = false;
-            Console.WriteLine("[sound] " + m_Clip.name);
+            if (m_Volume > 0f)
+            {
+                Console.WriteLine("[sound] " + m_Clip.name);
+            }
         }
 
         public void PlayOneShot(AudioClip oneShot)
         {
-            if (!ReferenceEquals(oneShot, null))
+            if (!ReferenceEquals(oneShot, null) && m_Volume > 0f)
             {
                 Console.WriteLine("[sound] " + oneShot.name);
             }

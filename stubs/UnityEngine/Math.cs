@@ -1,5 +1,5 @@
 // Stand-in for Unity's math types (Vector2, Vector3, Quaternion, Mathf, Color, Color32) and
-// UnityEngine.Random (seedable through Random.InitState).
+// UnityEngine.Random (seeded differently at each start of the program; Random.InitState repeats a run).
 using System;
 
 namespace UnityEngine
@@ -374,7 +374,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random(0);
+        static System.Random rng = new System.Random();
 
         public static void InitState(int seed)
         {
