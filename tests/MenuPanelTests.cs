@@ -111,6 +111,7 @@ public class MenuPanelTests : GameTest
         Assert.False(panel.gameObject.activeSelf);
 
         main = Restart();
+        Assert.Equal((0f, 0f), (MyAudioManager.GetInstance().musicVolume, MyAudioManager.GetInstance().soundVolume));
         Tap(main.SetButton);
         panel = UIMgr.GetPanel<SetPanel>();
         Assert.False(panel.AudioToggle.isOn);
@@ -119,6 +120,7 @@ public class MenuPanelTests : GameTest
         Assert.Equal((0.4f, 0.9f), ((float)SaveMapping.Load().musicVolume, (float)SaveMapping.Load().soundVolume));
 
         main = Restart();
+        Assert.Equal((0.4f, 0.9f), (MyAudioManager.GetInstance().musicVolume, MyAudioManager.GetInstance().soundVolume));
         Tap(main.SetButton);
         Assert.True(UIMgr.GetPanel<SetPanel>().AudioToggle.isOn);
     }

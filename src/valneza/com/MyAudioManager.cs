@@ -5,7 +5,8 @@ namespace valneza.com
 {
     /// <summary>
     /// Plays the game's music (one looping track at a time) and its sounds (one-shots over one
-    /// another). Clips come from the asset factory by name; the two volumes apply at once.
+    /// another). Clips come from the asset factory by name; the two volumes apply at once and
+    /// start from the save.
     /// </summary>
     public class MyAudioManager : MonoSingleton<MyAudioManager>
     {
@@ -28,12 +29,20 @@ namespace valneza.com
 
         private void Awake()
         {
-            // Both start at the highest volumes the settings offer (the save's defaults).
+            // Both start at the highest volumes the settings offer (the save's defaults) until Start.
             musicSource = gameObject.AddComponent<AudioSource>();
             musicSource.loop = true;
             musicSource.volume = Consts.maxMusicValue;
             soundSource = gameObject.AddComponent<AudioSource>();
             soundSource.volume = Consts.maxSoundValue;
+        }
+
+        // Runs after ALLEVEX.Awake has loaded the save, before the first frame plays anything: the
+        // player's saved volumes (0 when audio was switched off in the settings) apply from here.
+        private void Start()
+        {
+            musicVolume = (float)MySaveManager.Instance.SaveMapping.musicVolume;
+            soundVolume = (float)MySaveManager.Instance.SaveMapping.soundVolume;
         }
 
         public static MyAudioManager GetInstance()
