@@ -35,14 +35,14 @@ public class Clock : MonoBehaviour
             //拆分出秒
             second = TotalTime % 60;
 
-            // Seconds under ten get a leading zero, so 65 s shows 01:05 and 75 s shows 01:15.
+            // Minutes and seconds under ten get a leading zero, so 65 s shows 01:05 and 605 s shows 10:05.
             if (second >= 10)
             {
-                TimeText.text = "0" + mumite + ":" + second;
+                TimeText.text = mumite.ToString("00") + ":" + second;
             }
             else
             {
-                TimeText.text = "0" + mumite + ":0" + second;
+                TimeText.text = mumite.ToString("00") + ":0" + second;
             }
 
 

@@ -9,6 +9,8 @@ public class ItemGoodsMessageTips : MonoSingleton<ItemGoodsMessageTips>
 
     private string contentStr;
 
+    private int shownCount;
+
     private string ContentStr
     {
         get { return contentStr; }
@@ -27,9 +29,10 @@ public class ItemGoodsMessageTips : MonoSingleton<ItemGoodsMessageTips>
     private void UpdateMessage()
     {
         message.text = contentStr;
-        // Each call schedules its own clear 2.1 s later; earlier pending clears are not cancelled
-        // and still fire.
-        this.Delay(2.1f, () => { message.text = string.Empty; });
+        // Each call schedules its own clear 2.1 s later; a clear whose tip was followed by a newer
+        // one leaves the newer one shown.
+        int shown = ++shownCount;
+        this.Delay(2.1f, () => { if (shown == shownCount) message.text = string.Empty; });
     }
 
     public void SetContentStrValue(string tipMessage)

@@ -97,12 +97,12 @@ public class ManagerTests
     }
 
     [Fact]
-    public void RealMachineLogFindsTheSceneTextByName()
+    public void RealMachineLogShowsTheMessageOnTheSceneTextFoundByName()
     {
         TestHost.Fresh();
         var text = new GameObject("DebugLogText").AddComponent<Text>();
         text.text = "old";
         MyRealMachineDebugLog.Instance.Log("hello");
-        Assert.Equal(string.Empty, text.text);
+        Assert.Equal("hello", text.text);
     }
 }

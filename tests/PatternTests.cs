@@ -188,22 +188,23 @@ public class PatternTests
     }
 
     [Fact]
-    public void IteratorWalksTheListWithNextAndStopsAtTheEnd()
+    public void IteratorWalksTheListInForeachAndStopsAtTheEnd()
     {
         TestHost.Fresh();
         var list = new ConcreteList<string>();
         list.collection.AddRange(new[] { "a", "b", "c" });
-        var iterator = (ConcreteIterator<string>)list.GetEnumerator();
         var seen = new List<object>();
-        while (iterator.MoveNext())
+        foreach (object item in list)
         {
-            seen.Add(iterator.Current);
-            iterator.Next();
+            seen.Add(item);
+            if (seen.Count > 3) break;
         }
-        iterator.Next();
-        Assert.False(iterator.MoveNext());
         Assert.Equal(new object[] { "a", "b", "c" }, seen);
+        var iterator = (ConcreteIterator<string>)list.GetEnumerator();
+        while (iterator.MoveNext()) { }
+        Assert.False(iterator.MoveNext());
         iterator.Reset();
+        Assert.True(iterator.MoveNext());
         Assert.Equal("a", iterator.Current);
     }
 

@@ -12,10 +12,10 @@ namespace valneza.com
         public ConcreteIterator(ConcreteList<T> list)
         {
             _list = list;
-            index = 0;
+            index = -1;
         }
         /// <summary>
-        /// Reads at the current index; valid only while index is below Length.
+        /// Reads at the current index; valid after MoveNext has returned true.
         /// </summary>
         public object Current
         {
@@ -26,10 +26,11 @@ namespace valneza.com
         }
 
         /// <summary>
-        /// Reports whether index is within the list without moving it; only Next advances.
+        /// Moves to the next element and reports whether it is within the list.
         /// </summary>
         public bool MoveNext()
         {
+            Next();
             if (index < _list.Length)
             {
                 return true;
@@ -39,7 +40,7 @@ namespace valneza.com
 
         public void Reset()
         {
-            index = 0;
+            index = -1;
         }
         /// <summary>
         /// 下一个

@@ -28,7 +28,7 @@ namespace valneza.com
         {
             if (DebugLogText != null)
             {
-                DebugLogText.text = string.Empty;
+                DebugLogText.text = printString;
             }
         }
     }
