@@ -58,7 +58,10 @@ public static class Scene
         GameObject plane2 = new GameObject("CyClycPlane2");
         plane2.tag = "CyClycPlane2";
         plane2.transform.position = new Vector3(-2.66f, -1, 0);
+        // The orbit's offset is set before it wakes, as the scene's saved field would be.
+        plane2.SetActive(false);
         plane2.AddComponent<Object2DCricleMove>().Offset = new Vector2(0, 3);
+        plane2.SetActive(true);
         plane2.AddComponent<RadiationMonitoring2D>();
         plane2.AddComponent<CyClycPlaneLeft2>();
 

@@ -5,7 +5,7 @@ using UnityEngine;
 public class AddHP : MonoBehaviour
 {
     [HideInInspector]
-    public BoolReactiveProperty IsOn;
+    public BoolReactiveProperty IsOn = new BoolReactiveProperty(false);
     [HideInInspector]
     public float cd;
     [HideInInspector]
@@ -15,8 +15,9 @@ public class AddHP : MonoBehaviour
     private void Awake()
     {
         enemy = GetComponent<Enemy>();
-        // IsOn must be set before Awake runs; Init creates it. The current value is emitted on
-        // subscribe, so the initial false goes through the off branch.
+        // IsOn exists from construction and Init only resets its value, so Init may come after
+        // Awake. The current value is emitted on subscribe, so the initial false goes through the
+        // off branch.
         IsOn.Subscribe(IsOn =>
         {
             if (IsOn)
@@ -41,7 +42,7 @@ public class AddHP : MonoBehaviour
     }
     public void Init(long addvalue, float cd)
     {
-        IsOn = new BoolReactiveProperty(false);
+        IsOn.Value = false;
         addHpValue = addvalue;
         this.cd = cd;
     }

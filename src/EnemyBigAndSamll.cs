@@ -12,7 +12,7 @@ public class EnemyBigAndSamll : Enemy
 
     float bigRatio = 1.2f;//增大的倍数
 
-    float smallRatio = 1.7f;//缩小的倍数
+    float smallRatio = 0.7f;//缩小的倍数
     
     public EnemyBigAndSamll()
     {
@@ -21,7 +21,7 @@ public class EnemyBigAndSamll : Enemy
     void Awake()
     {
         AwakeUpdate();
-        // Targets multiply this stored x scale, so sizes never compound: 1 gives 1.2 or 1.7.
+        // Targets multiply this stored x scale, so sizes never compound: 1 gives 1.2 or 0.7.
         InitScale = transform.localScale.x;
     }
     

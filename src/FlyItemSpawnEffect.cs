@@ -35,7 +35,7 @@ public class FlyItemSpawnEffect : MonoBehaviour
 				
 					break;
 				case COSTTYPE.Diamond:
-					break;
+					continue;
 				default:
 					throw new ArgumentOutOfRangeException();
 			}

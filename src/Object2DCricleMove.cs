@@ -53,9 +53,8 @@ public class Object2DCricleMove : MonoBehaviour
 	private void Awake()
 	{
 		this.InitPos = base.transform.localPosition;
-		// This adds Offset twice plus InitPos: a start of (1,0) and offset (2,0) gives a target of
-		// (5,0).
-		Offset += this.InitPos + this.Offset;
+		// A start of (1,0) and offset (2,0) gives a target of (3,0).
+		Offset += this.InitPos;
 		// moveSpeed is also the repeat period; each cycle spends half of it going out and half
 		// coming back.
 		InvokeRepeating("Animation", 0f, moveSpeed);
@@ -64,9 +63,8 @@ public class Object2DCricleMove : MonoBehaviour
 
 	private void Animation()
 	{
-		// DOMove works in world space while InitPos is a local position, so the two agree only
-		// when the parent sits at the origin.
-		this.transform.DOMove(Offset, this.moveSpeed / 2)
+		// InitPos and Offset are local positions, so the tweens move in the parent's space.
+		this.transform.DOLocalMove(Offset, this.moveSpeed / 2)
 					.OnComplete(() =>
 					{
 						if (this.isLeftAndRightMove == true)
@@ -77,7 +75,7 @@ public class Object2DCricleMove : MonoBehaviour
 						{
 							CurrentDir = Direction.Down;
 						}
-						this.transform.DOMove(InitPos, this.moveSpeed / 2)
+						this.transform.DOLocalMove(InitPos, this.moveSpeed / 2)
 									.OnComplete(() =>
 									{
 										if (isLeftAndRightMove == true)

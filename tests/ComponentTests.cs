@@ -121,6 +121,38 @@ public class ComponentTests
         addHp.Switch(false);
         EngineHost.Run(2f);
         Assert.Equal(10, enemy.Ehp);
+
+        // Added to the active enemy, it wakes before Init, as usual.
+        var second = go.AddComponent<AddHP>();
+        second.Init(5, 1f);
+        second.Switch(true);
+        EngineHost.Run(1.5f);
+        Assert.Equal(15, enemy.Ehp);
+    }
+
+    [Fact]
+    public void CircleMoveGoesOutByItsOffsetFromTheStartAndBack()
+    {
+        TestHost.Fresh();
+        var go = new GameObject("Drone");
+        go.transform.position = new Vector3(1, 0, 0);
+        go.SetActive(false);
+        go.AddComponent<Object2DCricleMove>().Offset = new Vector2(2, 0);
+        go.SetActive(true);
+        // Five seconds out, five back.
+        EngineHost.Run(4.95f);
+        Assert.Equal(3f, go.transform.position.x, 2);
+        EngineHost.Run(5f);
+        Assert.Equal(1f, go.transform.position.x, 2);
+    }
+
+    [Fact]
+    public void DiamondSpawnEffectSpawnsNothingAndDoesNotThrow()
+    {
+        TestHost.Fresh();
+        var effect = new GameObject("EffectDiamondSpawn").AddComponent<FlyItemSpawnEffect>();
+        effect.costType = COSTTYPE.Diamond;
+        Assert.Null(Record.Exception(() => effect.SetNum(3)));
     }
 
     [Fact]

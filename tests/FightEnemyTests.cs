@@ -116,13 +116,16 @@ public class FightEnemyTests : GameTest, IMsgReceiver
     }
 
     [Fact]
-    public void BigAndSmallEnemyGrowsEveryCycleFromItsPrefabScale()
+    public void BigAndSmallEnemyGrowsAndShrinksInTurnFromItsPrefabScale()
     {
         StartFight();
         Enemy enemy = Spawn("EnemyBigAndSamll", new Vector3(0, 2, 0), 1000);
         EngineHost.Run(4.9f);
-        float scale = enemy.transform.localScale.x;
-        Assert.True(System.Math.Abs(scale - 0.35f * 1.2f) < 0.01f || System.Math.Abs(scale - 0.35f * 1.7f) < 0.01f, scale.ToString());
+        float first = enemy.transform.localScale.x;
+        EngineHost.Run(3.8f);
+        float[] scales = { first, enemy.transform.localScale.x };
+        Assert.Contains(scales, scale => System.Math.Abs(scale - 0.35f * 1.2f) < 0.01f);
+        Assert.Contains(scales, scale => System.Math.Abs(scale - 0.35f * 0.7f) < 0.01f);
     }
 
     [Fact]
@@ -212,6 +215,9 @@ public class FightEnemyTests : GameTest, IMsgReceiver
         SaveMapping save = MySaveManager.Instance.SaveMapping;
         long stamina = save.PhysicalPower.Value;
         long gold = save.GoldCoin.Value;
+        // A level bar taken away before the level changes is no longer written to.
+        UnityEngine.UI.Text levelText = panel.LevelBar.CurrentLevelText;
+        UnityEngine.Object.Destroy(panel.LevelBar.gameObject);
         EnemySpawn.Instance.TargetCount = 2;
         Spawn("EnemyGeneral", new Vector3(0, 2, 0), 10).BeInjured(10);
         EngineHost.Step();
@@ -222,6 +228,7 @@ public class FightEnemyTests : GameTest, IMsgReceiver
         EngineHost.Step();
         Assert.Equal(GameState.GameWinState, GameLoop.Instance.ReturnNowGameState());
         Assert.Equal(2, save.CurrentGameLevel.Value);
+        Assert.Equal("1", levelText.text);
         Assert.Equal(stamina + 5, save.PhysicalPower.Value);
         // The other children die with the win and pay nothing more.
         Assert.Empty(Live("EnemyAddSelfHP"));

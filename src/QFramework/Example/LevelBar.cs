@@ -24,8 +24,8 @@ namespace QFramework.Example
 			// A loss reuses the win handler, so both outcomes play the same grow animation.
 			MsgDispatcher.RegisterLogicMsg(this,Consts.GameLoseEnter,GameWinEventReceiveMsg);
 			// The text follows CurrentGameLevel reactively, so level changes need no manual
-			// refresh.
-			ALLEVEX.Instance.GetSaveMapping().CurrentGameLevel.SubscribeToText(CurrentLevelText);
+			// refresh, until the bar is destroyed.
+			ALLEVEX.Instance.GetSaveMapping().CurrentGameLevel.SubscribeToText(CurrentLevelText).AddTo(this);
 		}
 
 		void GameWinEventReceiveMsg(object[] obj)
