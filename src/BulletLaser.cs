@@ -140,8 +140,9 @@ public class BulletLaser : IBullet, IMsgReceiver
     public override void RecycleObject()
     {
         AttackDemageTimer = 0;
-        // Clearing skips unsubscribing from enemies still inside the beam, so their die callbacks
-        // still point at this laser.
+        // Enemies still inside the beam drop their die callbacks to this laser.
+        foreach (Enemy enemy in Enemys)
+            enemy.EnemyDieAction -= EnemyDieCallback;
         Enemys.Clear();
         Lean.Pool.LeanPool.Despawn(gameObject);
     }

@@ -32,13 +32,14 @@ public class BulletSword : IBullet
         // The position is stored first so the delayed hit effect appears where the blow landed
         // even after the sword moves on.
         EffectSwordHitYellowPos = transform.position;
+        Vector3 hitPos = EffectSwordHitYellowPos;
         // Random roll around the facing axis varies the spark burst between hits.
         ALLEVEXFactorys.GetAssetFactory().LoadEffect("EffectSwordSpinYellowOnlySparks", transform.position,Quaternion.Euler(new Vector3(Random.Range(0,360), 90,90)));
 
         this.Delay(BeInjuredDelay, () =>
         {
             ALLEVEX.Instance.PlaySound("Socapex - Swordsmall");
-            ALLEVEXFactorys.GetAssetFactory().LoadEffect("EffectSwordHitYellow", EffectSwordHitYellowPos, Quaternion.identity);
+            ALLEVEXFactorys.GetAssetFactory().LoadEffect("EffectSwordHitYellow", hitPos, Quaternion.identity);
         });
 
     }

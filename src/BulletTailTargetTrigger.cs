@@ -24,9 +24,8 @@ public class BulletTailTargetTrigger : MonoBehaviour
         {
             if (a.CompareTag("Enemy"))
             {
-                // Any enemy leaving the trigger clears the target, even if it was not the one
-                // being followed.
-                if (fllowUp.target != null)
+                // Only the followed enemy leaving the trigger clears the target.
+                if (fllowUp.target == a.gameObject)
                 {
                     fllowUp.target = null;
                 }

@@ -162,8 +162,7 @@ public class EnemySpawn : MonoSingleton<EnemySpawn>, IMsgReceiver, IMsgSender
     #region 事件
 
     /// <summary>
-    /// Only timers 1 to 3 are reset here; timers 4 and 5 keep the time they had at the end of the
-    /// last fight.
+    /// All five timers start again from zero in each fight.
     /// </summary>
     private void EnterGameFightCallBack(object[] obj)
     {
@@ -174,6 +173,8 @@ public class EnemySpawn : MonoSingleton<EnemySpawn>, IMsgReceiver, IMsgSender
         BrithTimer = 0;
         BrithTimer2 = 0;
         BrithTimer3 = 0;
+        BrithTimer4 = 0;
+        BrithTimer5 = 0;
         CurrentBrithIndex = 0;
         CurrentCreateLevel = CreateLevel();
     }

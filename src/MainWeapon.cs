@@ -143,7 +143,7 @@ public class MainWeapon : IWeapon, IMsgReceiver
             ALLEVEXFactorys.GetAssetFactory().LoadEffect(
                 name,
                 transform.position + SpwanOffset,
-                Quaternion.Euler(new Vector3(0,0,i%2==0? -Vector2.Angle(tempBulletDir,new Vector2(0,1)) :Vector2.Angle(tempBulletDir,new Vector2(0,1))
+                Quaternion.Euler(new Vector3(0,0,tempBulletDir.x>0? -Vector2.Angle(tempBulletDir,new Vector2(0,1)) :Vector2.Angle(tempBulletDir,new Vector2(0,1))
                 ))).GetComponent<MainBullet>();
         bullet.Init(tempBulletDir, flySpeed, transform.position + SpwanOffset, MainWeaponDemage,ALLEVEX.Instance.IsStunAndCrit.Value, true, true, 8f);
     }

@@ -26,6 +26,7 @@ public class WeaponsManager : MonoBehaviour
     float childAssistantWeaponPosYOffset = 0.5f;
 
     int HowManyLevelPlusOneAssistanWeapon;
+    System.IDisposable selectSubscription;
 
     void Awake()
     {
@@ -56,15 +57,15 @@ public class WeaponsManager : MonoBehaviour
         // zero.
         HowManyLevelPlusOneAssistanWeapon = Consts.AssistantStrengthWeapon / childAssistantWeaponPos.Length;
 
-        // Every TryMode change calls ShowCurrentSelectAssistantWeapon, which adds another
-        // subscription to CurrentSelectAssistantWeapon each time. Those subscriptions all fire on
-        // later selections.
+        // Every TryMode change calls ShowCurrentSelectAssistantWeapon, which replaces the
+        // subscription to CurrentSelectAssistantWeapon.
         TryMode.Subscribe(_ => ShowCurrentSelectAssistantWeapon()).AddTo(this);
     }
 
     public void ShowCurrentSelectAssistantWeapon()
     {
-        MySaveManager.Instance.SaveMapping.CurrentSelectAssistantWeapon.Subscribe(indexNum =>
+        selectSubscription?.Dispose();
+        selectSubscription = MySaveManager.Instance.SaveMapping.CurrentSelectAssistantWeapon.Subscribe(indexNum =>
         {
             // Each weapon family has its own switch so that only the selected index is shown and
             // all the others are hidden on every change.
