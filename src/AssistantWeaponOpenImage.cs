@@ -62,8 +62,8 @@ public class AssistantWeaponOpenImage : MonoBehaviour, IMsgSender
         AssistantAutoLoadSprite.UpdateUI();
         
         selectToggle.group = group;
-        // UniRx emits the current isOn on subscribe, and the saved selection is restored after
-        // this, so that restore also runs the handler: sound, save and possibly the ad.
+        // UniRx emits the current isOn on subscribe; the handler runs again only on the player's
+        // own picks, because the saved selection below is restored without notifying it.
         selectToggle
             .OnValueChangedAsObservable()
             .Subscribe(isOn =>
@@ -101,11 +101,12 @@ public class AssistantWeaponOpenImage : MonoBehaviour, IMsgSender
             })
             .AddTo(this);
 
-        // Only the saved index turns on; the group switches the others off.
+        // Only the saved index turns on, with the selected colour; the group switches the others off.
         if (index ==
             MonoSingleton<MySaveManager>.Instance.GetSaveMapping().CurrentSelectAssistantWeapon.Value)
         {
-            selectToggle.isOn = true;
+            selectToggle.SetIsOnWithoutNotify(true);
+            ImageBackground.color = "#FF8C117F".HtmlStringToColor();
         }
 
         // Re-evaluated on every change of the index, and once at subscribe, so exactly one tile or

@@ -15,7 +15,7 @@ public class BottomTimeSpan : MonoBehaviour
     {
         // The tip text fades out once stamina reaches the cap, because the refill timer has
         // nothing left to add.
-        IsCloseOpenText = MySaveManager.Instance.GetSaveMapping().PhysicalPower.Select(value => value >= Consts.MaxPhysicalPower).ToReactiveProperty();
+        IsCloseOpenText = MySaveManager.Instance.GetSaveMapping().PhysicalPower.Select(value => value >= Consts.MaxPhysicalPower).ToReactiveProperty().AddTo(this);
         text = transform.Find("TimeSpanSText").GetComponent<Text>();
         myTimeSpan = GetComponent<MyTimeSpan>();
         // Each elapsed interval adds one stamina, and AddConsumable clamps the total at the cap.

@@ -113,8 +113,8 @@ public class CostSystem : MonoSingleton<CostSystem>, IMsgReceiver
     public bool DiamondsForGoldCoin(long changeNum)
     {
         bool Enough = false;
-        // -1 means one diamond for coins and 1 means coins back for one diamond; any other value
-        // does nothing and returns false.
+        // -1 means one diamond for coins and 1 means coins back for one diamond; the result says
+        // whether the trade was paid. Any other value does nothing and returns false.
         if (changeNum == -1)
         {
             Enough = CostConsumable(COSTTYPE.Diamond, 1);
@@ -125,10 +125,12 @@ public class CostSystem : MonoSingleton<CostSystem>, IMsgReceiver
         }
         else if (changeNum == 1)
         {
-            AddConsumable(COSTTYPE.Diamond, 1);
-            // The diamond is added before the coin cost, and the result of that cost is not
-            // checked.
-            CostConsumable(COSTTYPE.GoldCoin, UpgradeSystem.Instance.GetFixedCoinNum(Consts.PerPlayCostAndAddPP));
+            // The diamond comes back only when the coins can be taken back.
+            Enough = CostConsumable(COSTTYPE.GoldCoin, UpgradeSystem.Instance.GetFixedCoinNum(Consts.PerPlayCostAndAddPP));
+            if (Enough)
+            {
+                AddConsumable(COSTTYPE.Diamond, 1);
+            }
         }
         return Enough;
     }
@@ -149,8 +151,11 @@ public class CostSystem : MonoSingleton<CostSystem>, IMsgReceiver
         }
         else if (changeNum == 1)
         {
-            AddConsumable(COSTTYPE.Diamond, 1);
-            CostConsumable(COSTTYPE.PhysicalPower, Consts.DiamondsForPhysicalPowerRatio);
+            Enough = CostConsumable(COSTTYPE.PhysicalPower, Consts.DiamondsForPhysicalPowerRatio);
+            if (Enough)
+            {
+                AddConsumable(COSTTYPE.Diamond, 1);
+            }
         }
         return Enough;
     }

@@ -16,6 +16,8 @@ public class MyTimeSpan : MonoBehaviour
 	/// </summary>
 	private TimeSpan cost = new TimeSpan(0, 0, 1);//时长间隔
 
+	private IDisposable ticking;
+
 	public void Init(TimeSpan costTime,UnityEngine.UI.Text text,Action end = null)
 	{
 		this.end = end;
@@ -23,8 +25,9 @@ public class MyTimeSpan : MonoBehaviour
 		current = costTime;
 		UpdateText();
 		// Counts down once per second and, on reaching exactly zero, fires end and restarts from
-		// costTime, so it repeats indefinitely.
-		Observable.Interval(cost).Subscribe((aa) =>
+		// costTime, so it repeats until Init runs again or this object is destroyed.
+		ticking?.Dispose();
+		ticking = Observable.Interval(cost).Subscribe((aa) =>
 		{
 			current -= cost;
 			UpdateText();
@@ -35,7 +38,7 @@ public class MyTimeSpan : MonoBehaviour
 				end?.Invoke();
 				current = costTime;
 			}
-		});
+		}).AddTo(this);
 	}
 
 	private void UpdateText()

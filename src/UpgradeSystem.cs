@@ -83,8 +83,7 @@ public class UpgradeSystem : MonoSingleton<UpgradeSystem>, IMsgReceiver
             case 2: return new AssistantWeaponFirePowerMessage(result, FirePowerLv * 6, FirePowerLv, BattlePower: 1);
             case 3: return new AssistantWeaponFirePowerMessage(result, FirePowerLv * 7, FirePowerLv, BattlePower: 1);
             case 4: return new AssistantWeaponFirePowerMessage(result, FirePowerLv * 8, FirePowerLv, BattlePower: 1);
-            // Weapon 5 alone uses a flat level * 300 instead of the summed cost the other ids use.
-            case 5: return new AssistantWeaponFirePowerMessage(FirePowerLv * eachConstant, FirePowerLv * 9, FirePowerLv, BattlePower: 1);
+            case 5: return new AssistantWeaponFirePowerMessage(result, FirePowerLv * 9, FirePowerLv, BattlePower: 1);
             case 6: return new AssistantWeaponFirePowerMessage(result, FirePowerLv * 10, FirePowerLv, BattlePower: 1);
             case 7: return new AssistantWeaponFirePowerMessage(result, FirePowerLv * 11, FirePowerLv, BattlePower: 1);
         }

@@ -19,29 +19,28 @@ public class MenuPanelTests : GameTest
         MainPanel main = StartMenu(s => { s.Diamond.Value = 3; s.GoldCoin.Value = 100; });
         Tap(main.CoinAddButton);
         var panel = UIMgr.GetPanel<ExchangeCoinPanel>();
-        // The three tabs' Init nudges GoldCoin once per level subscription: 100 + 6.
-        Assert.Equal(106L, Save.GoldCoin.Value);
+        Assert.Equal(100L, Save.GoldCoin.Value);
 
         // At level 1 a diamond buys (1 + 1) * 5 = 10 coins.
         Tap(panel.AddButton);
         Tap(panel.AddButton);
-        Assert.Equal((1L, 126L), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Assert.Equal((1L, 120L), (Save.Diamond.Value, Save.GoldCoin.Value));
         Assert.Equal(("2", "20"), (panel.DamandCountText.text, panel.CoinCountText.text));
         Tap(panel.ReduceButton);
-        Assert.Equal((2L, 116L), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Assert.Equal((2L, 110L), (Save.Diamond.Value, Save.GoldCoin.Value));
         Assert.Equal("1", panel.DamandCountText.text);
         Tap(panel.ExChangeButton);
         Assert.False(panel.gameObject.activeSelf);
-        Assert.Equal((2L, 116L), (Save.Diamond.Value, Save.GoldCoin.Value));
-        Assert.Equal(("2", "116"), (main.DiamandLText.text, main.CoinLText.text));
+        Assert.Equal((2L, 110L), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Assert.Equal(("2", "110"), (main.DiamandLText.text, main.CoinLText.text));
 
         Tap(main.CoinAddButton);
         Assert.Equal("0", panel.DamandCountText.text);
         Tap(panel.AddButton);
-        Assert.Equal((1L, 126L), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Assert.Equal((1L, 120L), (Save.Diamond.Value, Save.GoldCoin.Value));
         Tap(panel.SetPanelCloseArea);
         Assert.False(panel.gameObject.activeSelf);
-        Assert.Equal((2L, 116L), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Assert.Equal((2L, 110L), (Save.Diamond.Value, Save.GoldCoin.Value));
         Assert.Equal(2L, SaveMapping.Load().Diamond.Value);
     }
 
@@ -82,7 +81,7 @@ public class MenuPanelTests : GameTest
         Tap(coins.ReduceButton);
         Assert.Equal("0", coins.DamandCountText.text);
         Tap(coins.SetPanelCloseArea);
-        Assert.Equal((0L, 7L + 6), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Assert.Equal((0L, 7L), (Save.Diamond.Value, Save.GoldCoin.Value));
 
         // Stamina is full (85): no room for 25 more, so the diamond is kept.
         Save.Diamond.Value = 4;
@@ -92,6 +91,12 @@ public class MenuPanelTests : GameTest
         Assert.Equal("0", stamina.DamandCountText.text);
         Tap(stamina.ExChangeButton);
         Assert.Equal((4L, 85L), (Save.Diamond.Value, Save.PhysicalPower.Value));
+
+        // Trading back 10 coins or 25 stamina that are not there gives no diamond.
+        Save.PhysicalPower.Value = 20;
+        Assert.False(CostSystem.Instance.DiamondsForGoldCoin(1));
+        Assert.False(CostSystem.Instance.DiamondsForPhysicalPower(1));
+        Assert.Equal((4L, 7L, 20L), (Save.Diamond.Value, Save.GoldCoin.Value, Save.PhysicalPower.Value));
     }
 
     [Fact]
@@ -140,9 +145,14 @@ public class MenuPanelTests : GameTest
         Assert.Equal("60", button.GetCoinCountMText.text);
 
         Tap(button.GetComponent<Button>());
-        Assert.Equal(5L + 6 + 60, Save.GoldCoin.Value);
+        Assert.Equal(5L + 60, Save.GoldCoin.Value);
         Assert.Equal("0", button.GetCoinCountMText.text);
         Assert.Null(UIMgr.GetPanel<DayEarningsPanel>());
+
+        // Day-earning level 2 pays (1 + 1) * 20 + 2 * 20 = 80 from the next lap.
+        Save.DayEarningLv.Value = 2;
+        EngineHost.Run(10);
+        Assert.Equal("80", button.GetCoinCountMText.text);
     }
 
     [Fact]
@@ -159,7 +169,7 @@ public class MenuPanelTests : GameTest
         var panel = UIMgr.GetPanel<DayEarningsPanel>();
         Assert.Equal(("9K", "27K"), (panel.DayEarningOneMText.text, panel.DayEarningThreeMText.text));
         Tap(panel.DayEarningsPanelOneBarButton);
-        Assert.Equal(6L + 9000, Save.GoldCoin.Value);
+        Assert.Equal(9000L, Save.GoldCoin.Value);
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal("0", main.GetCoinButton.GetCoinCountMText.text);
 
@@ -171,9 +181,9 @@ public class MenuPanelTests : GameTest
         panel = UIMgr.GetPanel<DayEarningsPanel>();
         Tap(panel.DayEarningsPanelThreeBarButton);
         EngineHost.Run(0.9f);
-        Assert.Equal(9012L, Save.GoldCoin.Value);
+        Assert.Equal(9000L, Save.GoldCoin.Value);
         EngineHost.Run(0.2f);
-        Assert.Equal(9012L + 27000, Save.GoldCoin.Value);
+        Assert.Equal(9000L + 27000, Save.GoldCoin.Value);
         Assert.False(panel.gameObject.activeSelf);
     }
 

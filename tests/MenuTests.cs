@@ -1,6 +1,7 @@
 using System.Linq;
 using QFramework;
 using QFramework.Example;
+using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using valneza.com;
@@ -58,8 +59,7 @@ public class MenuTests : GameTest
         save.Save();
         MainPanel panel = TestHost.StartMenu();
 
-        // Six level subscriptions each nudge the coins by one when the panel binds them.
-        Assert.Equal("506", Text("CoinLText"));
+        Assert.Equal("500", Text("CoinLText"));
         Assert.Equal("7", Text("DiamandLText"));
         // Three minutes away: three stamina, and coins of min(3 * 100, 3 * 3600) at level 1 and
         // day-earning level 1, i.e. 300 * (1 + 1 + 1).
@@ -92,23 +92,24 @@ public class MenuTests : GameTest
         Assert.Equal("400", Text("MainWeaponTopAddButtonSText"));
         Assert.Equal("133", Text("MainWeaponBottomAddButtonSText"));
 
-        // Each rise costs the shown price and, through the level subscription, nudges one coin back.
+        // Each rise costs the shown price; the new price shows red when the coins fall short of it.
         Program.Click("MainWeaponTopCommonAddLevelButton");
         Assert.Equal(2, Save.MainWeaponShootLv.Value);
-        Assert.Equal(1006 - 400 + 1, Save.GoldCoin.Value);
+        Assert.Equal(1000 - 400, Save.GoldCoin.Value);
         Assert.Equal("[Lv2]", Text("MainWeaponTopLevelMText"));
         Assert.Equal("1.2K", Text("MainWeaponTopAddButtonSText"));
+        Assert.Equal(Color.red, GameObject.Find("MainWeaponTopAddButtonSText").GetComponent<Text>().color);
         Program.Click("MainWeaponBottomCommonAddLevelButton");
         Assert.Equal(2, Save.MainWeaponFireLv.Value);
-        Assert.Equal(607 - 133 + 1, Save.GoldCoin.Value);
+        Assert.Equal(600 - 133, Save.GoldCoin.Value);
         Assert.Equal("[Lv2]", Text("MainWeaponBottomLevelMText"));
         Assert.Equal("4", Text("MainWeaponBottomCurrentMText"));
         Assert.Equal("399", Text("MainWeaponBottomAddButtonSText"));
-        Assert.Equal("475", Text("CoinLText"));
+        Assert.Equal("467", Text("CoinLText"));
 
         Program.Click("MainWeaponTopCommonAddLevelButton");
         Assert.Equal(2, Save.MainWeaponShootLv.Value);
-        Assert.Equal(475, Save.GoldCoin.Value);
+        Assert.Equal(467, Save.GoldCoin.Value);
         Assert.NotNull(UIMgr.GetPanel<ExchangeCoinPanel>());
     }
 
@@ -122,31 +123,45 @@ public class MenuTests : GameTest
         AssistantWeaponOpenImage[] tiles = GameObject.Find("AirPlaneBar3").GetComponentsInChildren<AssistantWeaponOpenImage>();
         // Thresholds 0, 5, 30, 45...: level 30 opens the first three.
         Assert.Equal(new[] { true, true, true, false, false, false, false, false }, tiles.Select(t => t.isUnLock.Value));
+        // Restoring the saved tile neither plays its pick sound nor offers the free-try ad.
         Assert.True(tiles[0].selectToggle.isOn);
+        Assert.DoesNotContain("siclone_extra_life", Output);
+        Assert.DoesNotContain("Ad:", Output);
 
         tiles[3].transform.Find("AssistantWeaponOpenMaskButton").GetComponent<Button>().onClick.Invoke();
         Assert.Equal("45", Text("PopTipContentLabelMText"));
         Assert.Equal("Unlocks at level", Text("PopTipsMText"));
 
         tiles[2].selectToggle.isOn = true;
+        Assert.Contains("siclone_extra_life", Output);
         Assert.False(tiles[0].selectToggle.isOn);
         Assert.Equal(2, SaveMapping.Load().CurrentSelectAssistantWeapon.Value);
         Assert.Equal("6.5K", Text("AssistantWeaponBottomAddButtonSText"));
         Assert.Equal("6", Text("AssistantWeaponBottomCurrentMText"));
 
+        // After picking 0 and 2 again, a rise makes the coins emit twice: the spend and the new cost.
+        tiles[0].selectToggle.isOn = true;
+        tiles[2].selectToggle.isOn = true;
         long coins = Save.GoldCoin.Value;
-        Program.Click("AssistantWeaponBottomCommonAddLevelButton");
+        int emitted = -1;
+        using (Save.GoldCoin.Subscribe(_ => emitted++))
+        {
+            Program.Click("AssistantWeaponBottomCommonAddLevelButton");
+        }
+        Assert.Equal(2, emitted);
         Assert.Equal(2, Save.assistantWeapons[2].StrengthLv.Value);
-        Assert.Equal(coins - 6500 + 1, Save.GoldCoin.Value);
+        Assert.Equal(coins - 6500, Save.GoldCoin.Value);
         Assert.Equal("[Lv2]", Text("AssistantWeaponBottomLevelMText"));
         Assert.Equal("12", Text("AssistantWeaponBottomCurrentMText"));
         Assert.Equal("39K", Text("AssistantWeaponBottomAddButtonSText"));
 
         Program.Click("AssistantWeaponTopCommonAddLevelButton");
         Assert.Equal(2, Save.assistantWeapons[2].FirePower.Value);
-        Assert.Equal(coins - 6500 + 1 - 300 + 1, Save.GoldCoin.Value);
+        Assert.Equal(coins - 6500 - 300, Save.GoldCoin.Value);
         Assert.Equal("[Lv2]", Text("AssistantWeaponTopLevelMText"));
         Assert.Equal("900", Text("AssistantWeaponTopAddButtonSText"));
+        // Weapon 5's fire power costs the same sum, 300 + 600.
+        Assert.Equal(900, UpgradeSystem.Instance.GetAssistantWeaponFirePowerMessage(5, 2).CostMoney);
         Assert.Equal(1, Save.assistantWeapons[0].FirePower.Value);
     }
 
@@ -167,7 +182,7 @@ public class MenuTests : GameTest
         Assert.Equal(2, Save.DayEarningLv.Value);
         Assert.Equal("[Lv2]", Text("EarningsBottomLevelMText"));
         Assert.Equal("6", Text("EarningsBottomCurrentMText"));
-        Assert.Equal(706 - 300 + 1 - 300 + 1, Save.GoldCoin.Value);
+        Assert.Equal(700 - 300 - 300, Save.GoldCoin.Value);
         EngineHost.Run(0.5f);
     }
 
@@ -193,8 +208,29 @@ public class MenuTests : GameTest
         Assert.Equal(2, Save.assistantWeapons[1].FirePower.Value);
         Assert.Equal("[Lv2]", Text("MainWeaponTopLevelMText"));
         Assert.Equal("[Lv2]", Text("AssistantWeaponTopLevelMText"));
-        Assert.Equal(MyTool.GetShortForNumber(coins + 6), Text("CoinLText"));
+        Assert.Equal(MyTool.GetShortForNumber(coins), Text("CoinLText"));
         Assert.Equal("4", Text("DiamandLText"));
         Assert.True(GameObject.Find("AirPlaneBar3").GetComponentsInChildren<AssistantWeaponOpenImage>()[1].selectToggle.isOn);
+    }
+
+    [Fact]
+    public void TheStaminaCountdownRunsOnceAfterAnotherInitAndTabsAndCountdownStopWhenDestroyed()
+    {
+        Saved(1000).Save();
+        MainPanel panel = TestHost.StartMenu();
+        Text timer = GameObject.Find("TimeSpanSText").GetComponent<Text>();
+        timer.transform.parent.GetComponent<MyTimeSpan>().Init(System.TimeSpan.FromMinutes(1), timer);
+        EngineHost.Run(1.1f);
+        Assert.Equal("00:00:59 +1", timer.text);
+
+        Object.Destroy(panel.MainWeaponElement.gameObject);
+        Object.Destroy(panel.EarningsElement.gameObject);
+        Object.Destroy(timer.transform.parent.gameObject);
+        EngineHost.Step();
+        Save.MainWeaponShootLv.Value = 5;
+        Save.GoldCoinValueLv.Value = 5;
+        EngineHost.Run(61f);
+        Assert.Equal(("[Lv1]", "[Lv1]"), (panel.MainWeaponElement.MainWeaponTopLevelMText.text, panel.EarningsElement.EarningsTopLevelMText.text));
+        Assert.Equal("00:00:59 +1", timer.text);
     }
 }

@@ -22,17 +22,19 @@ namespace UniRx
     /// <summary>
     /// Emits on every change (not on the same value) and the current value to each new subscriber.
     /// Built from a source, it has no value (and emits nothing on subscribe) until the source's first
-    /// item, which is always taken. Only the public Value is seen by XmlSerializer; Instantiate copies
-    /// the value into a new property (serialisable, as in Unity), never the subscribers.
+    /// item, which is always taken; Dispose leaves the source and completes the subscribers. Only the
+    /// public Value is seen by XmlSerializer; Instantiate copies the value into a new property
+    /// (serialisable, as in Unity), never the subscribers.
     /// </summary>
     [Serializable]
     [JsonConverter(typeof(ReactivePropertyJsonConverter))]
-    public class ReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IValueBox
+    public class ReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IValueBox, IDisposable
     {
         [SerializeField]
         private T value;
         private bool hasValue;
         private readonly ObserverList<T> observers = new ObserverList<T>();
+        private IDisposable sourceSubscription;
 
         public ReactiveProperty()
             : this(default(T))
@@ -47,7 +49,7 @@ namespace UniRx
 
         public ReactiveProperty(System.IObservable<T> source)
         {
-            source.Subscribe(new ActionObserver<T>(
+            sourceSubscription = source.Subscribe(new ActionObserver<T>(
                 x => Value = x, observers.OnError, observers.OnCompleted));
         }
 
@@ -64,6 +66,24 @@ namespace UniRx
                 hasValue = true;
                 observers.OnNext(value);
             }
+        }
+
+        /// <summary>Sets the value and emits it even when it is the same.</summary>
+        public void SetValueAndForceNotify(T value)
+        {
+            this.value = value;
+            hasValue = true;
+            observers.OnNext(value);
+        }
+
+        public void Dispose()
+        {
+            if (sourceSubscription != null)
+            {
+                sourceSubscription.Dispose();
+                sourceSubscription = null;
+            }
+            observers.OnCompleted();
         }
 
         public IDisposable Subscribe(System.IObserver<T> observer)
@@ -93,7 +113,7 @@ namespace UniRx
     }
 
     /// <summary>Read-only view of a property fed by a source (see ToReadOnlyReactiveProperty).</summary>
-    public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>
+    public class ReadOnlyReactiveProperty<T> : IReadOnlyReactiveProperty<T>, IDisposable
     {
         private readonly ReactiveProperty<T> property;
 
@@ -105,6 +125,11 @@ namespace UniRx
         public T Value
         {
             get { return property.Value; }
+        }
+
+        public void Dispose()
+        {
+            property.Dispose();
         }
 
         public IDisposable Subscribe(System.IObserver<T> observer)

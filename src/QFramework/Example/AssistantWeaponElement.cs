@@ -19,6 +19,7 @@ namespace QFramework.Example
 		public ReadOnlyReactiveProperty<bool> CanAddAssistantWeaponStrengthLv;
 		public ReadOnlyReactiveProperty<bool> CanAddAssistantWeaponFirePowerLv;
 		WeaponsManager WeaponsManager;
+		IDisposable strengthLvSubscription, firePowerSubscription;
 		[SerializeField]
 		public Image AirPlaneBar;
 		[SerializeField]
@@ -88,12 +89,14 @@ namespace QFramework.Example
 		}
 
 		/// <summary>
-		/// Binds the labels to weapon i's levels. Subscribing runs right away with the current
-		/// value, so the costs and cap flags are filled before any click.
+		/// Binds the labels to weapon i's levels, in place of the previous weapon's. Subscribing runs
+		/// right away with the current value, so the costs and cap flags are filled before any click.
 		/// </summary>
 		void UpdateUI(int i)
 		{
-            MySaveManager.Instance.SaveMapping.assistantWeapons[i].StrengthLv.Subscribe(num =>
+            strengthLvSubscription?.Dispose();
+            firePowerSubscription?.Dispose();
+            strengthLvSubscription = MySaveManager.Instance.SaveMapping.assistantWeapons[i].StrengthLv.Subscribe(num =>
 			{
                 // Strength is capped at 25 here. MaxLevelFixed also sets the cap flag that the
                 // click handler checks.
@@ -105,17 +108,19 @@ namespace QFramework.Example
                 AssistantWeaponBottomAddButtonSText.text = MyTool.GetShortForNumber(CurrentAssistantWeaponStrengthCost);
 				WeaponsManager.ShowCurrentSelectAssistantWeapon();
 				
-                MySaveManager.Instance.SaveMapping.GoldCoin.Value += 1;
-			});
-            MySaveManager.Instance.SaveMapping.assistantWeapons[i].FirePower.Subscribe(num =>
+                // GoldCoin emits its unchanged value, so the affordability colours recompute
+                // against the new cost.
+                MySaveManager.Instance.SaveMapping.GoldCoin.SetValueAndForceNotify(MySaveManager.Instance.SaveMapping.GoldCoin.Value);
+			}).AddTo(this);
+            firePowerSubscription = MySaveManager.Instance.SaveMapping.assistantWeapons[i].FirePower.Subscribe(num =>
 			{
                 // Fire power is capped by the shared constant and sets its own cap flag.
                 AssistantWeaponTopLevelMText.text = string.Format("[Lv{0}]", MyTool.MaxLevelFixed(num, Consts.AssistantWeaponFirePowerMaxLevel, out isArrivedCurrentAssistantWeaponMaxOpenFireLv));
                 AssistantWeaponTopCurrentMText.text = MyTool.GetShortForNumber(UpgradeSystem.Instance.GetAssistantWeaponFirePowerMessage(i, num).PanelValue);
 				CurrentAssistantWeaponOpenFireCost = UpgradeSystem.Instance.GetAssistantWeaponFirePowerMessage(i, num).CostMoney;
                 AssistantWeaponTopAddButtonSText.text = MyTool.GetShortForNumber(CurrentAssistantWeaponOpenFireCost);
-                MySaveManager.Instance.SaveMapping.GoldCoin.Value += 1;
-			});
+                MySaveManager.Instance.SaveMapping.GoldCoin.SetValueAndForceNotify(MySaveManager.Instance.SaveMapping.GoldCoin.Value);
+			}).AddTo(this);
 		}
 
 		public void Init(SaveMapping saveMapping)
@@ -125,11 +130,11 @@ namespace QFramework.Example
             MySaveManager.Instance.SaveMapping.CurrentSelectAssistantWeapon.Subscribe(num =>
 			{
 				UpdateUI(num);
-			});
+			}).AddTo(this);
 
-            // Affordability is recomputed only when the coin count changes. It compares against
-            // whatever cost is cached at that moment.
-            CanAddAssistantWeaponStrengthLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentAssistantWeaponStrengthCost).ToReadOnlyReactiveProperty();
+            // Affordability is recomputed only when GoldCoin emits. It compares against whatever
+            // cost is cached at that moment.
+            CanAddAssistantWeaponStrengthLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentAssistantWeaponStrengthCost).ToReadOnlyReactiveProperty().AddTo(this);
             CanAddAssistantWeaponStrengthLv.Subscribe(isCan =>
 			{
 				// The cost label is white when the player can afford it and red when they cannot.
@@ -143,7 +148,7 @@ namespace QFramework.Example
 				}
 			});
 
-            CanAddAssistantWeaponFirePowerLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentAssistantWeaponOpenFireCost).ToReadOnlyReactiveProperty();
+            CanAddAssistantWeaponFirePowerLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentAssistantWeaponOpenFireCost).ToReadOnlyReactiveProperty().AddTo(this);
             CanAddAssistantWeaponFirePowerLv.Subscribe(isCan =>
 			{
 				if (isCan)

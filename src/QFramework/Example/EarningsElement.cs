@@ -87,8 +87,10 @@ namespace QFramework.Example
 				EarningsTopCurrentMText.text = MyTool.GetShortForNumber(UpgradeSystem.Instance.GetGoldCoinValueLevelMessage(num).PanelValue);
 				CurrentGoldCoinValueCost = UpgradeSystem.Instance.GetGoldCoinValueLevelMessage(num).CostMoney;
 				EarningsTopAddButtonSText.text = MyTool.GetShortForNumber(CurrentGoldCoinValueCost);
-				MySaveManager.Instance.SaveMapping.GoldCoin.Value += 1;
-			});
+				// GoldCoin emits its unchanged value, so the affordability colours recompute
+				// against the new cost.
+				MySaveManager.Instance.SaveMapping.GoldCoin.SetValueAndForceNotify(MySaveManager.Instance.SaveMapping.GoldCoin.Value);
+			}).AddTo(this);
 
 			SaveMapping.DayEarningLv.Subscribe(num =>
 			{
@@ -96,12 +98,12 @@ namespace QFramework.Example
 				EarningsBottomCurrentMText.text = MyTool.GetShortForNumber(UpgradeSystem.Instance.GetDayEarningLevelMessage(num).PanelValue);
 				CurrentDayEarningCost = UpgradeSystem.Instance.GetDayEarningLevelMessage(num).CostMoney;
 				EarningsBottomAddButtonSText.text = MyTool.GetShortForNumber(CurrentDayEarningCost);
-				MySaveManager.Instance.SaveMapping.GoldCoin.Value += 1;
-			});
+				MySaveManager.Instance.SaveMapping.GoldCoin.SetValueAndForceNotify(MySaveManager.Instance.SaveMapping.GoldCoin.Value);
+			}).AddTo(this);
 			// These are built after the level subscriptions, so the first check already sees real
 			// costs.
-			CanAddGoldCoinValueLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentGoldCoinValueCost).ToReadOnlyReactiveProperty();
-			CanAddDayEarningsLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentDayEarningCost).ToReadOnlyReactiveProperty();
+			CanAddGoldCoinValueLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentGoldCoinValueCost).ToReadOnlyReactiveProperty().AddTo(this);
+			CanAddDayEarningsLv = saveMapping.GoldCoin.Select(vlue => vlue >= CurrentDayEarningCost).ToReadOnlyReactiveProperty().AddTo(this);
 			CanAddGoldCoinValueLv.Subscribe(isCan =>
 			{
 				if (isCan)

@@ -45,9 +45,10 @@ namespace QFramework.Example
 							});
 			}
 			// Skip(1) drops the value replayed on subscribe, so the effect plays only on a real
-			// level-up.
+			// level-up. A day-earning level-up also raises the per-lap amount.
 			MySaveManager.Instance.GetSaveMapping().DayEarningLv.Skip(1).Subscribe(_ =>
 			{
+				CurrentTenSecondsEarnings.Value = UpgradeSystem.Instance.GetDayEarningFixedCoinNum(20);
 				EarningWeaponAddLevelSuccess();
 
 			}).AddTo(this);
@@ -71,7 +72,7 @@ namespace QFramework.Example
 		}
         private void AddCoin()
         {
-            // Each timer lap adds the fixed per-lap amount set in Init.
+            // Each timer lap adds the per-lap amount set in Init and at each day-earning level-up.
             Cumulative.Value += CurrentTenSecondsEarnings.Value;
         }
         protected override void OnBeforeDestroy()

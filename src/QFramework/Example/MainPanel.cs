@@ -299,8 +299,8 @@ namespace QFramework.Example
       MsgDispatcher.RegisterLogicMsg(this, Consts.GameLoseEnter, GameLoseEnterMsgMsg);
       MsgDispatcher.RegisterLogicMsg(this, Consts.GameMainMenuEnter, GameMainMenuEnterMsgMsg);
       MsgDispatcher.RegisterLogicMsg(this, Consts.SendPopTips, SendPopTipsCallBack);
-      // The TempGetCoin subscription and the UpdateUI subscriptions are not tied to this panel
-      // with AddTo. They stay alive as long as their source properties do.
+      // The TempGetCoin subscription is not tied to this panel with AddTo. It stays alive as long
+      // as its source property does.
       TempGetCoin.Subscribe((num) =>
       {
         DayEarningOneMText.text = MyTool.GetShortForNumber(num);
@@ -448,7 +448,7 @@ namespace QFramework.Example
             AssistantWeaponTipCoinEnoughImage.Show();
           }
         }
-      });
+      }).AddTo(this);
 
       //底部图片变化效果
       MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentSelectAssistantWeapon.Subscribe(num =>
@@ -611,7 +611,7 @@ namespace QFramework.Example
       mData.saveMapping.GoldCoin.Subscribe(num =>
       {
         CoinLText.text = MyTool.GetShortForNumber(num);
-      });
+      }).AddTo(this);
     }
 
     private void UpdatePhysicalPowerUI()
@@ -620,7 +620,7 @@ namespace QFramework.Example
        mData.saveMapping.PhysicalPower.Subscribe(num =>
       {
          PhysicalPowerLText.text = MyTool.GetShortForNumber(num);
-      });
+      }).AddTo(this);
     }
 
     private void UpdateDiamandUI()
@@ -629,7 +629,7 @@ namespace QFramework.Example
       mData.saveMapping.Diamond.Subscribe(num =>
       {
         DiamandLText.text = MyTool.GetShortForNumber(num);
-      });
+      }).AddTo(this);
     }
 
     private void UpdateUI()
@@ -645,7 +645,7 @@ namespace QFramework.Example
       mData.saveMapping.PhysicalPower.Subscribe(num =>
       {
         PhysicalPowerSlider.value = num;
-      });
+      }).AddTo(this);
     }
 
     private void CloseAllToggle()

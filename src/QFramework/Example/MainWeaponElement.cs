@@ -99,11 +99,10 @@ namespace QFramework.Example
 					MyTool.GetShortForNumber(UpgradeSystem.Instance.GetMainWeaponShootLevelMessage(num).PanelVale);
 				CurrentAddMainWeaponShootCost = UpgradeSystem.Instance.GetMainWeaponShootLevelMessage(num).CostMoney;
 				MainWeaponTopAddButtonSText.text = MyTool.GetShortForNumber(CurrentAddMainWeaponShootCost);
-				// Bumping gold by one forces GoldCoin to emit, so the affordability colours
-				// recompute against the new cost; each level change grants one coin as a side
-				// effect.
-				SaveMapping.GoldCoin.Value += 1;//主动触发属性变化
-			});
+				// GoldCoin emits its unchanged value, so the affordability colours recompute
+				// against the new cost.
+				SaveMapping.GoldCoin.SetValueAndForceNotify(SaveMapping.GoldCoin.Value);//主动触发属性变化
+			}).AddTo(this);
 			SaveMapping.MainWeaponFireLv.Subscribe(num =>
 			{
 				MainWeaponBottomLevelMText.text = $"[Lv{MyTool.MaxLevelFixed(num,Consts.MainWeaponFire,out isArrivedMaxMainFireLevel)}]";
@@ -111,13 +110,13 @@ namespace QFramework.Example
 					MyTool.GetShortForNumber(UpgradeSystem.Instance.GetMainWeaponFirePowerLevelMessage(num).PanelValue);
 				CurrentAddMainWeaponFirePowerCost = UpgradeSystem.Instance.GetMainWeaponFirePowerLevelMessage(num).CostMoney;
 				MainWeaponBottomAddButtonSText.text = MyTool.GetShortForNumber(CurrentAddMainWeaponFirePowerCost);
-				SaveMapping.GoldCoin.Value += 1;//主动触发属性变化
-			});
+				SaveMapping.GoldCoin.SetValueAndForceNotify(SaveMapping.GoldCoin.Value);//主动触发属性变化
+			}).AddTo(this);
 
 			// The cost fields are read when gold changes, not when the level changes, which is why
-			// the level subscriptions nudge GoldCoin.
-			CanAddShootLv = SaveMapping.GoldCoin.Select(vlue => vlue >= CurrentAddMainWeaponShootCost).ToReadOnlyReactiveProperty();
-			CanAddMainWeaponFirePowerLv = SaveMapping.GoldCoin.Select(vlue => vlue >= CurrentAddMainWeaponFirePowerCost).ToReadOnlyReactiveProperty();
+			// the level subscriptions make GoldCoin emit again.
+			CanAddShootLv = SaveMapping.GoldCoin.Select(vlue => vlue >= CurrentAddMainWeaponShootCost).ToReadOnlyReactiveProperty().AddTo(this);
+			CanAddMainWeaponFirePowerLv = SaveMapping.GoldCoin.Select(vlue => vlue >= CurrentAddMainWeaponFirePowerCost).ToReadOnlyReactiveProperty().AddTo(this);
 			// White price text means affordable, red means not enough gold.
 			CanAddShootLv.Subscribe(isCan =>
 			{

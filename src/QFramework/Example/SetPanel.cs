@@ -66,8 +66,6 @@ namespace QFramework.Example
 		{
 			if ((float)mData.saveMapping.musicVolume == .4f && (float)mData.saveMapping.soundVolume == .9f)
 			{
-				// Setting isOn before subscribing keeps the initial state from firing the change
-				// handler.
 				AudioToggle.isOn = true;
 			}
 			else
@@ -75,7 +73,8 @@ namespace QFramework.Example
 				AudioToggle.isOn = false;
 			}
 
-			AudioToggle.OnValueChangedAsObservable().Subscribe(isOn =>
+			// Skip(1) drops the state replayed on subscribe, so only a change runs the handler.
+			AudioToggle.OnValueChangedAsObservable().Skip(1).Subscribe(isOn =>
 			{
 				if (isOn)
 				{

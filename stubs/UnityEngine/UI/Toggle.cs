@@ -1,5 +1,6 @@
-// Stand-in for Unity's UI Toggle and ToggleGroup: isOn raises onValueChanged when it changes, and
-// an active group keeps at most one toggle on (and one always on unless allowSwitchOff).
+// Stand-in for Unity's UI Toggle and ToggleGroup: isOn raises onValueChanged when it changes
+// (SetIsOnWithoutNotify does not), and an active group keeps at most one toggle on (and one always
+// on unless allowSwitchOff).
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -62,7 +63,12 @@ namespace UnityEngine.UI
             }
         }
 
-        private void SetIsOn(bool value)
+        public void SetIsOnWithoutNotify(bool value)
+        {
+            SetIsOn(value, false);
+        }
+
+        private void SetIsOn(bool value, bool sendCallback = true)
         {
             if (m_IsOn == value)
             {
@@ -76,10 +82,13 @@ namespace UnityEngine.UI
                 if (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff))
                 {
                     m_IsOn = true;
-                    m_Group.NotifyToggleOn(this);
+                    m_Group.NotifyToggleOn(this, sendCallback);
                 }
             }
-            onValueChanged.Invoke(m_IsOn);
+            if (sendCallback)
+            {
+                onValueChanged.Invoke(m_IsOn);
+            }
         }
     }
 
@@ -112,14 +121,21 @@ namespace UnityEngine.UI
             m_Toggles.Remove(toggle);
         }
 
-        // Switches every other toggle of the group off.
-        public void NotifyToggleOn(Toggle toggle)
+        // Switches every other toggle of the group off, reporting it only when sendCallback is set.
+        public void NotifyToggleOn(Toggle toggle, bool sendCallback = true)
         {
             foreach (Toggle other in m_Toggles.ToArray())
             {
                 if (other != toggle)
                 {
-                    other.isOn = false;
+                    if (sendCallback)
+                    {
+                        other.isOn = false;
+                    }
+                    else
+                    {
+                        other.SetIsOnWithoutNotify(false);
+                    }
                 }
             }
         }
