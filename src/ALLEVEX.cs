@@ -224,12 +224,12 @@ public class ALLEVEX : QMonoBehaviour, ISingleton, IMsgReceiver, IMsgSender
             case (int)ALLEVEXEvent.ExchangeCoinPanelHide:
                 ExchangeCoinPanelMsg exchangePanelMsg = msg as ExchangeCoinPanelMsg;
                 // If the panel closes before the exchange is finished, the trade is undone:
-                // diamonds come back and the coins bought are taken away. For example, 3 diamonds
-                // with a ratio of 10 returns 3 diamonds and takes back 30 coins.
+                // diamonds come back and the coins bought are taken away at the rate they were
+                // bought. For example, 3 diamonds at level 1 return 3 diamonds and take back 30 coins.
                 if (!exchangePanelMsg.isFinishedChange)
                 {
                     AddConsumable(COSTTYPE.Diamond, exchangePanelMsg.numberOfConsumption);
-                    CostConsumable(COSTTYPE.GoldCoin, exchangePanelMsg.numberOfConsumption * Consts.DiamondsForGoldCoinRatio);
+                    CostConsumable(COSTTYPE.GoldCoin, exchangePanelMsg.numberOfConsumption * UpgradeSystem.Instance.GetFixedCoinNum(Consts.PerPlayCostAndAddPP));
                 }
                 break;
 

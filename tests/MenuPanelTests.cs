@@ -42,6 +42,14 @@ public class MenuPanelTests : GameTest
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal((2L, 110L), (Save.Diamond.Value, Save.GoldCoin.Value));
         Assert.Equal(2L, SaveMapping.Load().Diamond.Value);
+
+        // At level 2 a diamond buys 15 coins, and closing takes the same 15 back.
+        Save.CurrentGameLevel.Value = 2;
+        Tap(main.CoinAddButton);
+        Tap(panel.AddButton);
+        Assert.Equal((1L, 125L), (Save.Diamond.Value, Save.GoldCoin.Value));
+        Tap(panel.SetPanelCloseArea);
+        Assert.Equal((2L, 110L), (Save.Diamond.Value, Save.GoldCoin.Value));
     }
 
     [Fact]
