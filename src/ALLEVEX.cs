@@ -209,14 +209,13 @@ public class ALLEVEX : QMonoBehaviour, ISingleton, IMsgReceiver, IMsgSender
                 Save();
                 break;
             case (int)ALLEVEXEvent.AudioChanged:
-                SetPanelMsg tmpMsg_1 = msg as SetPanelMsg;
-                SetAllAudioValue(tmpMsg_1.AudioValue);
+                SetPanelMsg setPanelMsg = msg as SetPanelMsg;
+                SetAllAudioValue(setPanelMsg.AudioValue);
                 break;
             case (int)ALLEVEXEvent.DiamondsForGoldCoinConsume:
-                bool Isenough = DiamondsForGoldCoin(-1);
                 // The first bool reports the coin exchange; the physical power message below uses
                 // the second bool instead.
-                SendMsg(new ALLEVEXMsg((int)DTPUIEvent.DiamondsForGoldCoinConsume, Isenough, false));
+                SendMsg(new ALLEVEXMsg((int)DTPUIEvent.DiamondsForGoldCoinConsume, DiamondsForGoldCoin(-1), false));
                 break;
             case (int)ALLEVEXEvent.DiamondsForGoldCoinAdd:
                 DiamondsForGoldCoin(1);
@@ -234,8 +233,7 @@ public class ALLEVEX : QMonoBehaviour, ISingleton, IMsgReceiver, IMsgSender
                 break;
 
             case (int)ALLEVEXEvent.DiamondsForPhysicalPowerConsume:
-                bool Isenough_1 = DiamondsForPhysicalPower(-1);
-                SendMsg(new ALLEVEXMsg((int)DTPUIEvent.DiamondsForPhysicalPowerConsume, false, Isenough_1));
+                SendMsg(new ALLEVEXMsg((int)DTPUIEvent.DiamondsForPhysicalPowerConsume, false, DiamondsForPhysicalPower(-1)));
                 break;
             case (int)ALLEVEXEvent.DiamondsForPhysicalPowerAdd:
                 DiamondsForPhysicalPower(1);
