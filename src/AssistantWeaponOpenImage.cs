@@ -121,7 +121,7 @@ public class AssistantWeaponOpenImage : MonoBehaviour, IMsgSender
                 }
                 else
                 {
-                    ClockFreeTipBox();
+                    CloseFreeTipBox();
                 }
             })
             .AddTo(this);
@@ -148,9 +148,7 @@ public class AssistantWeaponOpenImage : MonoBehaviour, IMsgSender
         {
             // index must be within the unlock list; the requirement goes out as text with the
             // popup message.
-            string ss = MonoSingleton<LevelManager>.Instance.GetLevelUnlockNum()[index].ToString();
-            
-            this.SendLogicMsg(Consts.SendPopTips, ss , 251);
+            this.SendLogicMsg(Consts.SendPopTips, MonoSingleton<LevelManager>.Instance.GetLevelUnlockNum()[index].ToString(), 251);
         }));
 
         // Indices 0 to 7 pick a sprite kind; any other leaves it as it was.
@@ -193,7 +191,7 @@ public class AssistantWeaponOpenImage : MonoBehaviour, IMsgSender
     /// <summary>
     /// 关闭FreeTipBox的显示
     /// </summary>
-    void ClockFreeTipBox()
+    void CloseFreeTipBox()
     {
         FreeTipBox.Hide();
     }
