@@ -45,8 +45,7 @@ public class AutoLoadSprite : MonoBehaviour
             case SpriteKind.BigBG:
                 if (!isUI)
                 {
-                    int num = UnityEngine.Random.Range(0, lists.Count);
-                    sr.sprite = lists[num];
+                    sr.sprite = lists[UnityEngine.Random.Range(0, lists.Count)];
                 }
                 break;
             case SpriteKind.GoldCoin:
