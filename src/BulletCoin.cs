@@ -3,7 +3,7 @@ using valneza.com;
 
 public class BulletCoin : IBullet
 {
-    int IsLeft;
+    int swayPattern;
     float rotateZ;
     float rotateRatio = 45;
     private void Awake()
@@ -14,7 +14,7 @@ public class BulletCoin : IBullet
     {
         // The pick is redrawn on every spawn from the pool, so a reused coin can take a different
         // sway pattern; values outside 0, 1 and 2 leave the rotation untouched.
-        IsLeft = valneza.com.MyTool.GetRuleThing<int>(new int[] { 0, 1, 2 }, "BulletCoin");
+        swayPattern = valneza.com.MyTool.GetRuleThing<int>(new int[] { 0, 1, 2 }, "BulletCoin");
     }
 
     protected override void HitEffect()
@@ -28,15 +28,15 @@ public class BulletCoin : IBullet
     protected override void UpdateItem()
     {
         transform.Translate(transform.up * Time.deltaTime * FlySpeed ,Space.World);
-        if (IsLeft.Equals(0))
+        if (swayPattern.Equals(0))
         {
             transform.localRotation = Quaternion.Euler(new Vector3(0, 0, Mathf.Sin(rotateZ) * rotateRatio));
         }
-        else if (IsLeft.Equals(1))
+        else if (swayPattern.Equals(1))
         {
             transform.localRotation = Quaternion.Euler(new Vector3(0, 0, -Mathf.Sin(rotateZ) * rotateRatio));
         }
-        else if (IsLeft.Equals(2))
+        else if (swayPattern.Equals(2))
         {
             transform.localRotation = Quaternion.Euler(new Vector3(0, 0, Mathf.Cos(rotateZ) * rotateRatio));
         }
