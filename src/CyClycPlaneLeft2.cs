@@ -11,7 +11,7 @@ public class CyClycPlaneLeft2 : MonoBehaviour
     RadiationMonitoring2D radiationMonitoring2;
     AssistantLigatureWeapon assistantLigatureWeapon;
     Object2DCricleMove Object2DCricleMove;
-    bool flag;
+    bool isShiftedRight;
     void Start()
     {
         Object2DCricleMove = GetComponent<Object2DCricleMove>();
@@ -19,8 +19,8 @@ public class CyClycPlaneLeft2 : MonoBehaviour
         // between two centres.
         Object2DCricleMove.CricleEnd += () =>
         {
-            flag = !flag;
-            if (flag)
+            isShiftedRight = !isShiftedRight;
+            if (isShiftedRight)
             {
                 Object2DCricleMove.InitPos += new Vector2(5.32f, 0);
                 Object2DCricleMove.Offset += new Vector2(5.32f, 0);
