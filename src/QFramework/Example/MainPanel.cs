@@ -227,7 +227,7 @@ namespace QFramework.Example
       // Player height only follows the open tabs while the game is in the main menu state.
       if (now.Equals(GameState.MainMenuGameState))
       {
-        RefUpdaTate();
+        RefreshPlayerHeight();
       }
     }
 
@@ -779,7 +779,7 @@ namespace QFramework.Example
     /// <summary>
     /// 每帧刷新数据
     /// </summary>
-    private void RefUpdaTate()
+    private void RefreshPlayerHeight()
     {
       // bottomPageRefCount counts the open bottom tabs. The player rises while at least one tab is
       // open and drops back to -3 when none are open. IsArrivedHightPos makes each move start only
