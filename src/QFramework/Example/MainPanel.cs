@@ -294,10 +294,10 @@ namespace QFramework.Example
 
             
       MsgDispatcher.RegisterLogicMsg(this, Consts.GameFightEnter, EnterGameFightReceiveMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameWinEventEnter, GameWinReceiveMsgMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameResurgenceStateEnter, ResurgenceStateEntereMsgMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameLoseEnter, GameLoseEnterMsgMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameMainMenuEnter, GameMainMenuEnterMsgMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameWinEventEnter, GameWinReceiveMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameResurgenceStateEnter, ResurgenceStateEnterMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameLoseEnter, GameLoseEnterMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameMainMenuEnter, GameMainMenuEnterMsg);
       MsgDispatcher.RegisterLogicMsg(this, Consts.SendPopTips, SendPopTipsCallBack);
       // The TempGetCoin subscription is not tied to this panel with AddTo. It stays alive as long
       // as its source property does.
@@ -404,7 +404,7 @@ namespace QFramework.Example
      AssistantWeaponIsMaxLevelSelectIndex.Subscribe(num =>
      {
        // The free-try tip shows for indices 0 to 7. Those are the valid assistant weapon slots in
-       // the icon switch below. GameMainMenuEnterMsgMsg sets the value to 20 to hide it.
+       // the icon switch below. GameMainMenuEnterMsg sets the value to 20 to hide it.
        if (num <= 7)
        {
          FreeTryMaxLevelTipImage.Show();
@@ -521,7 +521,7 @@ namespace QFramework.Example
     }
 
    
-    private void GameMainMenuEnterMsgMsg(object[] obj)
+    private void GameMainMenuEnterMsg(object[] obj)
     {
       CommonUIElement.Hide();
       if (LuckWareButton.IsActive())
@@ -557,7 +557,7 @@ namespace QFramework.Example
       
     }
 
-    private void ResurgenceStateEntereMsgMsg(object[] obj)
+    private void ResurgenceStateEnterMsg(object[] obj)
     {
       Resurgence.Show();
     }
@@ -730,7 +730,7 @@ namespace QFramework.Example
     /// 当通关成功时，游戏逻辑层接受消息后启动一下方法
     /// </summary>
     /// <param name="obj"></param>
-    private void GameWinReceiveMsgMsg(object[] obj)
+    private void GameWinReceiveMsg(object[] obj)
     {
       GameWinAndLoseCommon(() =>
       {
@@ -742,7 +742,7 @@ namespace QFramework.Example
     /// 当通关失败时
     /// </summary>
     /// <param name="obj"></param>
-    private void GameLoseEnterMsgMsg(object[] obj)
+    private void GameLoseEnterMsg(object[] obj)
     {
       GameWinAndLoseCommon(null);
     }
