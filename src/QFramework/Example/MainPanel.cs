@@ -247,14 +247,14 @@ namespace QFramework.Example
       // mUIData and the private field pointing to the same object.
       mData = uiData as MainPanelData ?? new MainPanelData();
 
-      MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Subscribe((a) =>
+      MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Subscribe((level) =>
       {
         // When the current level reaches one of the unlock levels, a pop tip is broadcast. It is
         // handled by SendPopTipsCallBack.
-        int[] num = MonoSingleton<LevelManager>.Instance.GetLevelUnlockNum();
-        for (int i = 0; i < num.Length; i++)
+        int[] unlockLevels = MonoSingleton<LevelManager>.Instance.GetLevelUnlockNum();
+        for (int i = 0; i < unlockLevels.Length; i++)
         {
-          if (num[i] == a)
+          if (unlockLevels[i] == level)
           {
             MsgDispatcher.SendLogicMsg(this, Consts.SendPopTips, string.Empty, 253);
           }
