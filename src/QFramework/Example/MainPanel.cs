@@ -490,8 +490,7 @@ namespace QFramework.Example
       // The message payload must hold the content string at [0] and an int language id at [1]. Any
       // other order or type throws here.
       string str = obj[0] as string;
-      int langaugeid = (int) obj[1];
-      PopTips.LanguageID = langaugeid;
+      PopTips.LanguageID = (int) obj[1];
       PopTips.content = str;
       PopTips.Show();
     }
