@@ -54,21 +54,21 @@ namespace QFramework.Example
 		void ScheduleChangeCallBack(object[] obj)
 		{
 			// obj[0] is a fraction in 0 to 1; for example 0.42 becomes 42.
-			float a = (float) obj[0] * 100;
-			long b = 0;
+			float percent = (float) obj[0] * 100;
+			long dropCoin = 0;
 			if (ALLEVEX.Instance.IsTakingInTheMachine.Value)
 			{
 				// Coin drops count double while IsTakingInTheMachine is true.
-				b = (long) obj[1] * 2;
+				dropCoin = (long) obj[1] * 2;
 			}
 			else
 			{
-				b = (long) obj[1];
+				dropCoin = (long) obj[1];
 			}
-			AllEnemyDropCoin.Value += UpgradeSystem.Instance.GetEnemyFixedCoinNum(b);
+			AllEnemyDropCoin.Value += UpgradeSystem.Instance.GetEnemyFixedCoinNum(dropCoin);
 			// The running total is mirrored into MainPanel's temporary coin value.
 			MainPanel.Instance.TempGetCoin.Value = AllEnemyDropCoin.Value;
-			sliderValue.Value =(int)a;
+			sliderValue.Value =(int)percent;
 		}
 
 		private void GameMainMenuEnterMSGCallback(object[] obj)
