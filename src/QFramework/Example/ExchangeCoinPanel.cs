@@ -58,7 +58,7 @@ namespace QFramework.Example
             {
                 // Each 3001 reply allowing conversion raises the count by one, so AddButton only
                 // asks for diamonds and the count moves when the reply arrives.
-                case 3001:
+                case (int)ExchangeCoinPanelEvent.ConsumptionFeedback:
                     var tempMsg = msg as global::ALLEVEXMsg;
                     if (tempMsg.canConvertIntoCoin)
                         mData.numberOfConsumption.Value++;
@@ -136,7 +136,7 @@ namespace QFramework.Example
             ALLEVEX.Instance.PlaySound("MENU B_Back");
 			// Sent on every hide, so listeners must check isFinishedChange to tell an exchange
 			// from a cancel.
-			SendMsg(new ExchangeCoinPanelMsg(15007,mData.isFinishedChange, mData.numberOfConsumption.Value));
+			SendMsg(new ExchangeCoinPanelMsg((int)ALLEVEXEvent.ExchangeCoinPanelHide,mData.isFinishedChange, mData.numberOfConsumption.Value));
         }
         protected override void OnClose()
         {

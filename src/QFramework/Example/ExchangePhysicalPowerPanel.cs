@@ -37,7 +37,7 @@ namespace QFramework.Example
 		protected override void ProcessMsg (int eventId, QMsg msg)
 		{
 			switch (eventId) {
-				case 3003:
+				case (int)ExchangePhysicalPowerPanelEvent.ConsumptionFeedback:
 					if (msg is ALLEVEXMsg m) {
 						// The count only goes up after event 3003 confirms the exchange is
 						// allowed, so the Add button never raises it directly.
@@ -149,7 +149,7 @@ namespace QFramework.Example
 			ALLEVEX.Instance.PlaySound ("MENU B_Back");
 			// Closing by the close area also lands here, with isFinishedChange false, so the
 			// receiver must check that flag before spending the count.
-			SendMsg (new ExchangePhysicalPowerPanelMsg(15010, mData.isFinishedChange,mData.numberOfConsumption.Value));
+			SendMsg (new ExchangePhysicalPowerPanelMsg((int)ALLEVEXEvent.ExchangePhysicalPowerPanelHide, mData.isFinishedChange,mData.numberOfConsumption.Value));
 
 		}
 

@@ -81,14 +81,14 @@ namespace QFramework.Example
 					mData.saveMapping.musicVolume = .4f;
 					mData.saveMapping.soundVolume = .9f;
 					// Message 15004 carries 1 for sound on and 0 for off.
-					this.SendMsg(new SetPanelMsg(15004,1));
+					this.SendMsg(new SetPanelMsg((int)ALLEVEXEvent.AudioChanged,1));
 					ALLEVEX.Instance.PlaySound("MENU B_Back");		
 				}
 				else
 				{
 					mData.saveMapping.musicVolume = 0;
 					mData.saveMapping.soundVolume = 0;
-					this.SendMsg(new SetPanelMsg(15004,0));
+					this.SendMsg(new SetPanelMsg((int)ALLEVEXEvent.AudioChanged,0));
 				}
 				// Both toggles raise SaveMappingChanged after every change.
 				this.SendEvent<ALLEVEXEvent>(ALLEVEXEvent.SaveMappingChanged);
