@@ -227,7 +227,7 @@ namespace QFramework.Example
       // Player height only follows the open tabs while the game is in the main menu state.
       if (now.Equals(GameState.MainMenuGameState))
       {
-        RefUpdaTate();
+        RefreshPlayerHeight();
       }
     }
 
@@ -247,14 +247,14 @@ namespace QFramework.Example
       // mUIData and the private field pointing to the same object.
       mData = uiData as MainPanelData ?? new MainPanelData();
 
-      MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Subscribe((a) =>
+      MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Subscribe((level) =>
       {
         // When the current level reaches one of the unlock levels, a pop tip is broadcast. It is
         // handled by SendPopTipsCallBack.
-        int[] num = MonoSingleton<LevelManager>.Instance.GetLevelUnlockNum();
-        for (int i = 0; i < num.Length; i++)
+        int[] unlockLevels = MonoSingleton<LevelManager>.Instance.GetLevelUnlockNum();
+        for (int i = 0; i < unlockLevels.Length; i++)
         {
-          if (num[i] == a)
+          if (unlockLevels[i] == level)
           {
             MsgDispatcher.SendLogicMsg(this, Consts.SendPopTips, string.Empty, 253);
           }
@@ -294,10 +294,10 @@ namespace QFramework.Example
 
             
       MsgDispatcher.RegisterLogicMsg(this, Consts.GameFightEnter, EnterGameFightReceiveMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameWinEventEnter, GameWinReceiveMsgMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameResurgenceStateEnter, ResurgenceStateEntereMsgMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameLoseEnter, GameLoseEnterMsgMsg);
-      MsgDispatcher.RegisterLogicMsg(this, Consts.GameMainMenuEnter, GameMainMenuEnterMsgMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameWinEventEnter, GameWinReceiveMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameResurgenceStateEnter, ResurgenceStateEnterMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameLoseEnter, GameLoseEnterMsg);
+      MsgDispatcher.RegisterLogicMsg(this, Consts.GameMainMenuEnter, GameMainMenuEnterMsg);
       MsgDispatcher.RegisterLogicMsg(this, Consts.SendPopTips, SendPopTipsCallBack);
       // The TempGetCoin subscription is not tied to this panel with AddTo. It stays alive as long
       // as its source property does.
@@ -404,7 +404,7 @@ namespace QFramework.Example
      AssistantWeaponIsMaxLevelSelectIndex.Subscribe(num =>
      {
        // The free-try tip shows for indices 0 to 7. Those are the valid assistant weapon slots in
-       // the icon switch below. GameMainMenuEnterMsgMsg sets the value to 20 to hide it.
+       // the icon switch below. GameMainMenuEnterMsg sets the value to 20 to hide it.
        if (num <= 7)
        {
          FreeTryMaxLevelTipImage.Show();
@@ -490,8 +490,7 @@ namespace QFramework.Example
       // The message payload must hold the content string at [0] and an int language id at [1]. Any
       // other order or type throws here.
       string str = obj[0] as string;
-      int langaugeid = (int) obj[1];
-      PopTips.LanguageID = langaugeid;
+      PopTips.LanguageID = (int) obj[1];
       PopTips.content = str;
       PopTips.Show();
     }
@@ -521,7 +520,7 @@ namespace QFramework.Example
     }
 
    
-    private void GameMainMenuEnterMsgMsg(object[] obj)
+    private void GameMainMenuEnterMsg(object[] obj)
     {
       CommonUIElement.Hide();
       if (LuckWareButton.IsActive())
@@ -557,7 +556,7 @@ namespace QFramework.Example
       
     }
 
-    private void ResurgenceStateEntereMsgMsg(object[] obj)
+    private void ResurgenceStateEnterMsg(object[] obj)
     {
       Resurgence.Show();
     }
@@ -730,7 +729,7 @@ namespace QFramework.Example
     /// 当通关成功时，游戏逻辑层接受消息后启动一下方法
     /// </summary>
     /// <param name="obj"></param>
-    private void GameWinReceiveMsgMsg(object[] obj)
+    private void GameWinReceiveMsg(object[] obj)
     {
       GameWinAndLoseCommon(() =>
       {
@@ -742,7 +741,7 @@ namespace QFramework.Example
     /// 当通关失败时
     /// </summary>
     /// <param name="obj"></param>
-    private void GameLoseEnterMsgMsg(object[] obj)
+    private void GameLoseEnterMsg(object[] obj)
     {
       GameWinAndLoseCommon(null);
     }
@@ -779,7 +778,7 @@ namespace QFramework.Example
     /// <summary>
     /// 每帧刷新数据
     /// </summary>
-    private void RefUpdaTate()
+    private void RefreshPlayerHeight()
     {
       // bottomPageRefCount counts the open bottom tabs. The player rises while at least one tab is
       // open and drops back to -3 when none are open. IsArrivedHightPos makes each move start only
