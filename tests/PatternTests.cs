@@ -80,7 +80,7 @@ public class PatternTests
     public void BridgeForwardsToTheRealizeSet()
     {
         TestHost.Fresh();
-        AbstractClass control = new jUTIcONTROL { Realize = new ChangHong() };
+        AbstractClass control = new JutiControl { Realize = new ChangHong() };
         Assert.Equal(new[] { "长虹电视机已经关闭了了", "长虹电视机已经打开了" }, Printed(() =>
         {
             control.AbstractFunction1();

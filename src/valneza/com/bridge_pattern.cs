@@ -22,7 +22,7 @@ namespace valneza.com
         }
     }
 
-    public class jUTIcONTROL:AbstractClass
+    public class JutiControl:AbstractClass
     {
         
     }
