@@ -64,10 +64,10 @@ namespace valneza.com
         public override void Function1()
         {
             base.Function1();
-            AddSticker();
+            AddAccessory();
         }
 
-        public void AddSticker()
+        public void AddAccessory()
         {
             Debug.Log("手机有了挂件了");
         }
