@@ -29,9 +29,8 @@ namespace valneza.com
             // A null memento leaves SaveMapping unchanged.
             if (memento != null)
             {
-                ContactMemento<Tdata> memenot2 = XmlDeepCopy(memento);
                 // Takes Back from the copy, not from the memento passed in.
-                SaveMapping = memenot2.Back;
+                SaveMapping = XmlDeepCopy(memento).Back;
             }
         }
         public abstract void Show();
