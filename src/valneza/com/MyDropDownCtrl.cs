@@ -25,10 +25,9 @@ namespace valneza.com
         public void Show()
         {
 
-            int Option = dropdown.value;
             // Only options 0 to 2 are stored; any other value keeps the old key but still saves
             // and raises the event.
-            switch (Option)
+            switch (dropdown.value)
             {
                 case 0:
                     MySaveManager.Instance.SaveMapping.LanguageKey = 0;
