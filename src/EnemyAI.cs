@@ -7,7 +7,7 @@ using valneza.com;
 
 public class EnemyAI : MonoBehaviour
 {
-	private EnemyAIState EnemyAIState;
+	private EnemyAIState _enemyAiState;
 
 	private float _moveSpeed;
 
@@ -23,18 +23,18 @@ public class EnemyAI : MonoBehaviour
 	public Vector3 Dir = new Vector3(-0.85f, -0.85f, 0).normalized;
 	public EnemyAIState EnemyAiState
 	{
-		get => EnemyAIState;
+		get => _enemyAiState;
 		set
 		{
-			EnemyAIState = value;
+			_enemyAiState = value;
 			// A hit sets state to BeHit and after 0.03 s switches back to Move; this is skipped on
 			// inactive objects, where the state stays BeHit.
-			if (EnemyAIState == EnemyAIState.BeHit && this.gameObject.activeInHierarchy == true)
+			if (_enemyAiState == EnemyAIState.BeHit && this.gameObject.activeInHierarchy == true)
 			{
 				this.Delay(DelayTime, () =>
 				{
 					// Writes the field directly so the setter logic doesn't run again.
-					EnemyAIState = EnemyAIState.Move;
+					_enemyAiState = EnemyAIState.Move;
 				});
 			}
 		}
