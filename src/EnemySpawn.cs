@@ -31,7 +31,7 @@ public class EnemySpawn : MonoSingleton<EnemySpawn>, IMsgReceiver, IMsgSender
     private float BrithCD3 = 2.25f;
     private float BrithCD4 = 2.15f;
     private float BrithCD5 = 2.4f;
-    int[][] Big;
+    int[][] RuleLists;
     int[] CurrentCreateLevel;
     int currentIndex;
     int CurrentBrithIndex;
@@ -92,18 +92,18 @@ public class EnemySpawn : MonoSingleton<EnemySpawn>, IMsgReceiver, IMsgSender
         int[] RuleList9 = new int[10] { 5, 4, 4, 5, 5, 5, 4, 3, 3, 5 };
         int[] RuleList10 = new int[10] { 5, 5, 4, 5, 3, 3, 5, 5, 4, 5 };
 
-        Big = new int[10][];
+        RuleLists = new int[10][];
 
-        Big[0] = RuleList1;
-        Big[1] = RuleList2;
-        Big[2] = RuleList3;
-        Big[3] = RuleList4;
-        Big[4] = RuleList5;
-        Big[5] = RuleList6;
-        Big[6] = RuleList7;
-        Big[7] = RuleList8;
-        Big[8] = RuleList9;
-        Big[9] = RuleList10;
+        RuleLists[0] = RuleList1;
+        RuleLists[1] = RuleList2;
+        RuleLists[2] = RuleList3;
+        RuleLists[3] = RuleList4;
+        RuleLists[4] = RuleList5;
+        RuleLists[5] = RuleList6;
+        RuleLists[6] = RuleList7;
+        RuleLists[7] = RuleList8;
+        RuleLists[8] = RuleList9;
+        RuleLists[9] = RuleList10;
 
         // The victory target counts each spawned enemy plus its children. For example, with 2
         // children the target is 70 × 3 = 210.
@@ -334,33 +334,33 @@ public class EnemySpawn : MonoSingleton<EnemySpawn>, IMsgReceiver, IMsgSender
     {
         // Each block of 100 levels picks a range of rule rows. The upper bound of Random.Range is
         // excluded, so Range(0, 3) gives rows 0 to 2, and level 1000 or above uses block 9.
-        int temp = MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Value / 100;
-        if (temp >= 10)
+        int levelBlock = MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Value / 100;
+        if (levelBlock >= 10)
         {
-            temp = 9;
+            levelBlock = 9;
         }
-        switch (temp)
+        switch (levelBlock)
         {
             case 0:
-                return Big[UnityEngine.Random.Range(0, 3)];
+                return RuleLists[UnityEngine.Random.Range(0, 3)];
             case 1:
-                return Big[UnityEngine.Random.Range(2, 6)];
+                return RuleLists[UnityEngine.Random.Range(2, 6)];
             case 2:
-                return Big[UnityEngine.Random.Range(4, 7)];
+                return RuleLists[UnityEngine.Random.Range(4, 7)];
             case 3:
-                return Big[UnityEngine.Random.Range(2, 8)];
+                return RuleLists[UnityEngine.Random.Range(2, 8)];
             case 4:
-                return Big[UnityEngine.Random.Range(6, 9)];
+                return RuleLists[UnityEngine.Random.Range(6, 9)];
             case 5:
-                return Big[UnityEngine.Random.Range(7, 9)];
+                return RuleLists[UnityEngine.Random.Range(7, 9)];
             case 6:
-                return Big[UnityEngine.Random.Range(2, 9)];
+                return RuleLists[UnityEngine.Random.Range(2, 9)];
             case 7:
-                return Big[UnityEngine.Random.Range(5, 10)];
+                return RuleLists[UnityEngine.Random.Range(5, 10)];
             case 8:
-                return Big[UnityEngine.Random.Range(8, 10)];
+                return RuleLists[UnityEngine.Random.Range(8, 10)];
             case 9:
-                return Big[UnityEngine.Random.Range(1, 10)];
+                return RuleLists[UnityEngine.Random.Range(1, 10)];
             default:
                 return null;
         }
