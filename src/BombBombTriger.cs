@@ -27,7 +27,7 @@ public class BombBombTriger : MonoBehaviour
          {
              if (a.CompareTag("MyPlayer") == true)
              {
-                 this.EnemyBombBomb.ReMoveMyPlayer();
+                 this.EnemyBombBomb.RemoveMyPlayer();
              }
          }).AddTo(this);
     }

@@ -21,7 +21,7 @@ public class EnemyBombBomb : Enemy
         base.Recycle();
         
         // Clears the link so a recycled instance never damages its previous partner.
-        ReMoveMyPlayer();
+        RemoveMyPlayer();
     }
     
     public void Boom()
@@ -33,7 +33,7 @@ public class EnemyBombBomb : Enemy
     }
 
     /// <summary>
-    /// Only the first link is kept; later calls are ignored until ReMoveMyPlayer clears it.
+    /// Only the first link is kept; later calls are ignored until RemoveMyPlayer clears it.
     /// </summary>
     public void SetMyPlayer(Enemy character)
     {
@@ -43,7 +43,7 @@ public class EnemyBombBomb : Enemy
         }
     }
 
-    public void ReMoveMyPlayer()
+    public void RemoveMyPlayer()
     {
         if (myPlayer != null)
         {
