@@ -12,7 +12,7 @@ public class GameFightState : GameStateBase
         // StateBegin runs from the base constructor, so these handlers are registered once, when
         // the controller is built.
         this.RegisterLogicMsg(Consts.GameWinEventEnter, EnterGameWin);
-        this.RegisterLogicMsg(Consts.GameResurgenceStateEnter, EnterResurgenceStateState);
+        this.RegisterLogicMsg(Consts.GameResurgenceStateEnter, EnterResurgenceState);
     }
 
     public override void StateUpdate()
@@ -20,7 +20,7 @@ public class GameFightState : GameStateBase
         
     }
     
-    void EnterResurgenceStateState(params object[] obj)
+    void EnterResurgenceState(params object[] obj)
     {
         // From fight the only exits are revive and win.
         gameStateController.SetState(gameStateController.ResurgenceState, GameState.ResurgenceState);
