@@ -16,11 +16,11 @@ public class LevelManager : MonoSingleton<LevelManager>, IMsgReceiver, IMsgSende
     private int[] LevelUnlockNum = new int[] { 0, 5, 30, 45, 60, 90, 110, 150 };
     private void Awake()
     {
-        MsgDispatcher.RegisterLogicMsg(this, Consts.GameWinEventEnter, GameWinEventBallBack);
+        MsgDispatcher.RegisterLogicMsg(this, Consts.GameWinEventEnter, GameWinEventCallBack);
        
     }
 
-    private void GameWinEventBallBack(object[] obj)
+    private void GameWinEventCallBack(object[] obj)
     {
         //当前关卡
         if(MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Value<1000)
