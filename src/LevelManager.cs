@@ -23,7 +23,7 @@ public class LevelManager : MonoSingleton<LevelManager>, IMsgReceiver, IMsgSende
     private void GameWinEventCallBack(object[] obj)
     {
         //当前关卡
-        if(MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Value<1000)
+        if(MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Value<Consts.MaxGameLevel)
         {
             MonoSingleton<MySaveManager>.Instance.SaveMapping.CurrentGameLevel.Value++;
         }
