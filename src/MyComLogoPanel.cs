@@ -12,9 +12,9 @@ public class MyComLogoPanel : MonoBehaviour
         canvasGroup = GetComponent<CanvasGroup>();
 
         // Logo shows 2.1 s, fades over 0.3 s, then hides and starts music.
-        this.Delay(2.1f, () =>
+        this.Delay(Consts.ComLogoSaveTime, () =>
         {
-            canvasGroup.DOFade(0, 0.3f).OnComplete(() =>
+            canvasGroup.DOFade(0, Consts.ComLogoFadeTime).OnComplete(() =>
             {
                 gameObject.SetActive(false);
                 MyAudioManager.Instance.PlayMusic("TownTheme");
