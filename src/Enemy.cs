@@ -209,8 +209,7 @@ public class Enemy : ICharacter
 
     protected virtual void CreateChild()
     {
-        int tempChildCount = Consts.EnemyChildCount;
-        for (int i = 0; i < tempChildCount; i++)
+        for (int i = 0; i < Consts.EnemyChildCount; i++)
         {
             var go = ALLEVEXFactorys.GetAssetFactory().LoadEffect("EnemyAddSelfHP",
                 transform.position + new Vector3(0f, Random.Range(1.1f, 1.6f), 0f), Quaternion.identity);
