@@ -14,8 +14,7 @@ public class GetNowTimeInformation : MonoBehaviour
         DateTime dt = DateTime.Now;
         // With the invariant culture, "HH" always gives two plain digits from 00 to 23, which
         // int.Parse can read.
-        string Hour = dt.ToString("HH", System.Globalization.DateTimeFormatInfo.InvariantInfo);
-        int newHour = int.Parse(Hour);
+        int newHour = int.Parse(dt.ToString("HH", System.Globalization.DateTimeFormatInfo.InvariantInfo));
         // The hour bands are 0–6, 7–12, 13, 14–18 and 19–23. They do not overlap, so exactly one
         // branch sets the value.
         if (newHour >= 0 && newHour <= 6)
