@@ -118,8 +118,7 @@ public class MyPlayer : ICharacter
 
     void FlyToPeak(params object[] obj)
     {
-        float StartPos = transform.position.y;
-        transform.DOMoveY(StartPos + 11f, 2.2f).SetEase(Ease.InOutBack).OnComplete(() =>
+        transform.DOMoveY(transform.position.y + 11f, 2.2f).SetEase(Ease.InOutBack).OnComplete(() =>
         {
             
         });
