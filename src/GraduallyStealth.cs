@@ -92,8 +92,7 @@ public class GraduallyStealth : MonoBehaviour
 
 	public void ShowAllSpriteRenderers()
 	{
-		SpriteRenderer[] spriteRenderers = this.SpriteRenderers;
-		foreach (SpriteRenderer sprite_Renderer in spriteRenderers)
+		foreach (SpriteRenderer sprite_Renderer in SpriteRenderers)
 		{
 			sprite_Renderer.enabled = true;
 		}
@@ -101,8 +100,7 @@ public class GraduallyStealth : MonoBehaviour
 
 	public void HideAllSpriteRenderers()
 	{
-		SpriteRenderer[] spriteRenderers = this.SpriteRenderers;
-		foreach (SpriteRenderer sprite_Renderer in spriteRenderers)
+		foreach (SpriteRenderer sprite_Renderer in SpriteRenderers)
 		{
 			sprite_Renderer.enabled = false;
 		}
