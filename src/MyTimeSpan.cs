@@ -27,7 +27,7 @@ public class MyTimeSpan : MonoBehaviour
 		// Counts down once per second and, on reaching exactly zero, fires end and restarts from
 		// costTime, so it repeats until Init runs again or this object is destroyed.
 		ticking?.Dispose();
-		ticking = Observable.Interval(cost).Subscribe((aa) =>
+		ticking = Observable.Interval(cost).Subscribe((_) =>
 		{
 			current -= cost;
 			UpdateText();
