@@ -52,7 +52,7 @@ public class UpgradeSystem : MonoSingleton<UpgradeSystem>, IMsgReceiver
     {
         return new DayEarningLevelMessage(MyTool.GetTheSum(300, currentDayEarningLv), currentDayEarningLv * 3);
     }
-    public AssistantWeaponStrengthMessage GetAssistantWeaponStrengthMessageMsg(int AssistantWeaponID, int StrengthLv)
+    public AssistantWeaponStrengthMessage GetAssistantWeaponStrengthMessage(int AssistantWeaponID, int StrengthLv)
     {
         int eachConstant = 6500;
         // The cost is the level multiplied again by this sum, so it grows faster than the other

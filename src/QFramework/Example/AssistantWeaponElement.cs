@@ -101,10 +101,10 @@ namespace QFramework.Example
                 // Strength is capped at 25 here. MaxLevelFixed also sets the cap flag that the
                 // click handler checks.
                 AssistantWeaponBottomLevelMText.text = string.Format("[Lv{0}]", MyTool.MaxLevelFixed(num, 25, out isArrivedCurrentAssistantWeaponMaxStrengthLv));
-                AssistantWeaponBottomCurrentMText.text = MyTool.GetShortForNumber(UpgradeSystem.Instance.GetAssistantWeaponStrengthMessageMsg(i, num).PanelValue);
+                AssistantWeaponBottomCurrentMText.text = MyTool.GetShortForNumber(UpgradeSystem.Instance.GetAssistantWeaponStrengthMessage(i, num).PanelValue);
 				// The cost is cached so the click handler and the red/white check compare against
 				// the same number.
-				CurrentAssistantWeaponStrengthCost = UpgradeSystem.Instance.GetAssistantWeaponStrengthMessageMsg(i, num).CostMoney;
+				CurrentAssistantWeaponStrengthCost = UpgradeSystem.Instance.GetAssistantWeaponStrengthMessage(i, num).CostMoney;
                 AssistantWeaponBottomAddButtonSText.text = MyTool.GetShortForNumber(CurrentAssistantWeaponStrengthCost);
 				WeaponsManager.ShowCurrentSelectAssistantWeapon();
 				
