@@ -16,8 +16,7 @@ public class ParticleEffectsMode : MonoBehaviour
 		// gravity turned off.
 		if (this.is2DMode == true)
 		{
-			ParticleSystem[] componentsInChildren = GetComponentsInChildren<ParticleSystem>();
-			foreach (ParticleSystem particleSystem in componentsInChildren)
+			foreach (ParticleSystem particleSystem in GetComponentsInChildren<ParticleSystem>())
 			{
 				particleSystem.GetComponent<Renderer>().sortingLayerName = layerName;
 				particleSystem.gravityModifier = 0f;
