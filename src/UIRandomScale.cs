@@ -7,7 +7,6 @@ public class UIRandomScale : MonoBehaviour
 	private void Awake()
 	{
 		// With the default 0.2 the scale is uniform in the range 0.8 to 1.2, chosen once.
-		float offsetscale = Random.Range(1 - offsetScale, 1 + offsetScale);
-		this.transform.localScale = Vector3.one * offsetscale;
+		this.transform.localScale = Vector3.one * Random.Range(1 - offsetScale, 1 + offsetScale);
 	}
 }
