@@ -32,7 +32,7 @@ public class TimingAutoClosure : MonoBehaviour
         {
             timer = Timer.AddTimer
                 (
-                (float)maxCostTime,
+                maxCostTime,
                 this.gameObject.name,
                 false,
                 true
