@@ -1,6 +1,7 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
+using valneza.com;
 
 public class UIPanelBGAddDepth : MonoBehaviour
 {
@@ -12,7 +13,7 @@ public class UIPanelBGAddDepth : MonoBehaviour
 	{
 		this.image = GetComponent<Image>();
 		// A tiny duration sets alpha to 0 almost instantly by way of a tween.
-		this.image.DOFade(0, 0.000001F);
+		this.image.DOFade(0, Consts.InstantaneousRecoveryTime);
 	}
 
 	private void OnEnable()
@@ -23,6 +24,6 @@ public class UIPanelBGAddDepth : MonoBehaviour
 
 	private void OnDisable()
 	{
-		this.image.DOFade(0, 0.000001F);
+		this.image.DOFade(0, Consts.InstantaneousRecoveryTime);
 	}
 }
