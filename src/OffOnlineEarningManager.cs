@@ -45,7 +45,7 @@ public class OffOnlineEarningManager:MonoSingleton<OffOnlineEarningManager>
         // Integer division drops the partial interval; if the constant were 60, 130 minutes away
         // would give 2.
         GivePPValue = (MyTool.GetUnixStartToNowTimeTotalMinutes() - MySaveManager.Instance.SaveMapping.TimestampMinutes)/Consts.PerMiunteAddOnePhysicalPower;
-        GiveGoldCoin = (long) Math.Min(
+        GiveGoldCoin = Math.Min(
             UpgradeSystem.Instance.GetDayEarningFixedCoinNum(GivePPValue * 100),
             UpgradeSystem.Instance.GetDayEarningFixedCoinNum(GivePPValue * 3600)
         );
