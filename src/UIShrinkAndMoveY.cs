@@ -25,7 +25,7 @@ public class UIShrinkAndMoveY : MonoBehaviour
 		rectTransform.DOLocalMoveY(OffsetY, CostTime);
 	}
 
-	public void AniiamtionBigMove()
+	public void AnimationBigMove()
 	{
 		rectTransform.DOScale(1f, CostTime);
 		rectTransform.DOLocalMoveY(InitPosY, CostTime);

@@ -169,7 +169,7 @@ public class UiHelperTests
         EngineHost.Run(0.85f);
         Assert.Equal(0.35f, rect.localScale.x, 3);
         Assert.Equal(504.3f, rect.anchoredPosition.y, 2);
-        bar.AniiamtionBigMove();
+        bar.AnimationBigMove();
         EngineHost.Run(0.85f);
         Assert.Equal(Vector3.one, rect.localScale);
         Assert.Equal(100f, rect.anchoredPosition.y, 2);

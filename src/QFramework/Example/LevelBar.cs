@@ -30,7 +30,7 @@ namespace QFramework.Example
 
 		void GameWinEventReceiveMsg(object[] obj)
 		{
-			_uIShrinkAndMoveY.AniiamtionBigMove();	
+			_uIShrinkAndMoveY.AnimationBigMove();	
 		}
 
 		void EnterGameFightReceiveMsg(object[] obj)
